@@ -1,0 +1,14 @@
+/*
+ * Runs the specifications sub-pipeline with the same args, so it works on this request's
+ * properties.
+ */
+namespace Sitecore.Commerce.Pipelines.Products.SynchronizeArtifacts
+{
+  public class RunSynchronizeSpecifications : RunPipelineProcessor<ServicePipelineArgs>
+  {
+    public override void Process(ServicePipelineArgs args)
+    {
+      this.RunPipeline("commerce.synchronizeProducts.synchronizeSpecifications", args);
+    }
+  }
+}

@@ -1,0 +1,13 @@
+/*
+ * Runs the types sub-pipeline with the same args, so it works on this request's properties.
+ */
+namespace Sitecore.Commerce.Pipelines.Products.SynchronizeArtifacts
+{
+  public class RunSynchronizeTypes : RunPipelineProcessor<ServicePipelineArgs>
+  {
+    public override void Process(ServicePipelineArgs args)
+    {
+      this.RunPipeline("commerce.synchronizeProducts.synchronizeTypes", args);
+    }
+  }
+}

@@ -1,0 +1,12 @@
+/*
+ * Process has an empty body, so this step leaves the pipeline arguments unchanged.
+ */
+namespace Sitecore.Commerce.Pipelines.Products.SynchronizeClassifications
+{
+  public class ReadExternalCommerceSystemClassifications : RunPipelineProcessor<ServicePipelineArgs>
+  {
+    public override void Process(ServicePipelineArgs args)
+    {
+    }
+  }
+}

@@ -1,0 +1,12 @@
+/*
+ * Process has an empty body, so this step leaves the pipeline arguments unchanged.
+ */
+namespace Sitecore.Commerce.Pipelines.Products.SynchronizeClassificationsSpecifications
+{
+  public class ResolveClassificationsSpecificationsChanges : PipelineProcessor<ServicePipelineArgs>
+  {
+    public override void Process(ServicePipelineArgs args)
+    {
+    }
+  }
+}

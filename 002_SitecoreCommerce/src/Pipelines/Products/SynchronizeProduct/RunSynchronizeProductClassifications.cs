@@ -1,0 +1,14 @@
+/*
+ * Runs the product classifications sub-pipeline with the same args, so it works on this request's
+ * properties.
+ */
+namespace Sitecore.Commerce.Pipelines.Products.SynchronizeProduct
+{
+  public class RunSynchronizeProductClassifications : RunPipelineProcessor<ServicePipelineArgs>
+  {
+    public override void Process(ServicePipelineArgs args)
+    {
+      this.RunPipeline("commerce.synchronizeProducts.synchronizeProductClassifications", args);
+    }
+  }
+}

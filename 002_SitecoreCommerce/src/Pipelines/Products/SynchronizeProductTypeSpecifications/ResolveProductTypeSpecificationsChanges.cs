@@ -1,0 +1,12 @@
+/*
+ * Process has an empty body, so this step leaves the request unchanged.
+ */
+namespace Sitecore.Commerce.Pipelines.Products.SynchronizeProductTypeSpecifications
+{
+  public class ResolveProductTypeSpecificationsChanges : PipelineProcessor<ServicePipelineArgs>
+  {
+    public override void Process(ServicePipelineArgs args)
+    {
+    }
+  }
+}

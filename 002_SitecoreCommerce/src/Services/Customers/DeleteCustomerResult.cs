@@ -1,0 +1,12 @@
+using System.Linq;
+
+namespace Sitecore.Commerce.Services.Customers
+{
+  /// <summary>
+  /// Represents the result returned from the service provider's DeleteCustomer method.
+  /// </summary>
+  /// <seealso cref="Sitecore.Commerce.Services.Customers.CustomerResult" />
+  public class DeleteCustomerResult : CustomerResult
+  {
+  }
+}

@@ -1,0 +1,11 @@
+using Sitecore.Commerce.Entities.Customers;
+
+namespace Sitecore.Commerce.Services.Customers
+{
+  /// <summary>
+  /// Represents the result returned from the service provider's EnableUser method.
+  /// </summary>
+  public class EnableUserResult : UserResultWithUser
+  {
+  }
+}

@@ -1,0 +1,7 @@
+namespace Sitecore.Commerce.Services.GiftCards
+{
+    /// <summary>Defines the GiftCardRequest.</summary>
+    public class GiftCardRequest : ServiceProviderRequest
+    {
+    }
+}

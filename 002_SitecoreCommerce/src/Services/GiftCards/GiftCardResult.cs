@@ -1,0 +1,7 @@
+namespace Sitecore.Commerce.Services.GiftCards
+{
+    /// <summary>Defines the GiftCardResult.</summary>
+    public class GiftCardResult : ServiceProviderResult
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sitecore.Commerce.Services.Inventory
+{
+    /// <summary>Defines the result object for a VisitedProductStockStatus request.</summary>
+    public class VisitedProductStockStatusResult : ServiceProviderResult
+    {
+    }
+}

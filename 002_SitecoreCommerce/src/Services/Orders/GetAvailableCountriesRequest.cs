@@ -1,0 +1,9 @@
+namespace Sitecore.Commerce.Services.Orders
+{
+    /// <summary>
+    /// Defines a <see cref="OrderServiceProvider.GetAvailableCountries" /> request.
+    /// </summary>
+    public class GetAvailableCountriesRequest : OrdersRequest
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Sitecore.Commerce.Services.Orders
+{
+    /// <summary>
+    /// Defines the <see cref="OrderServiceProvider.OrderStatusChanged"/> result.
+    /// </summary>
+    public class OrderStatusChangedResult : OrdersResult
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * Adds nothing to SynchronizationRequest; it fits SynchronizeClassificationSpecifications.
+ */
+namespace Sitecore.Commerce.Services.Products
+{
+  public class SynchronizeClassificationSpecificationsRequest : SynchronizationRequest
+  {
+  }
+}

@@ -1,0 +1,9 @@
+/*
+ * Adds nothing to SynchronizationRequest; it fits SynchronizeGlobalSpecifications.
+ */
+namespace Sitecore.Commerce.Services.Products
+{
+  public class SynchronizeGlobalSpecificationsRequest : SynchronizationRequest
+  {
+  }
+}

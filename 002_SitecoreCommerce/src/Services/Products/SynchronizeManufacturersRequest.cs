@@ -1,0 +1,9 @@
+/*
+ * Adds nothing; SynchronizeManufacturers accepts this or any SynchronizationRequest.
+ */
+namespace Sitecore.Commerce.Services.Products
+{
+  public class SynchronizeManufacturersRequest : SynchronizationRequest
+  {
+  }
+}

@@ -1,0 +1,13 @@
+/*
+ * Only forwards the product id to its base, which rejects null or empty ids.
+ */
+namespace Sitecore.Commerce.Services.Products
+{
+  public class SynchronizeProductDivisionsRequest : ProductSynchronizationRequest
+  {
+    public SynchronizeProductDivisionsRequest(string productId)
+      : base(productId)
+    {
+    }
+  }
+}

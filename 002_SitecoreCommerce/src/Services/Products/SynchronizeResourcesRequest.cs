@@ -1,0 +1,9 @@
+/*
+ * Adds nothing; SynchronizeResources accepts this or any SynchronizationRequest.
+ */
+namespace Sitecore.Commerce.Services.Products
+{
+  public class SynchronizeResourcesRequest : SynchronizationRequest
+  {
+  }
+}

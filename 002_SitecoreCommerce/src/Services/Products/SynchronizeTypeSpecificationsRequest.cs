@@ -1,0 +1,9 @@
+/*
+ * Adds nothing to SynchronizationRequest; it fits SynchronizeTypeSpecifications.
+ */
+namespace Sitecore.Commerce.Services.Products
+{
+  public class SynchronizeTypeSpecificationsRequest : SynchronizationRequest
+  {
+  }
+}
