@@ -1,0 +1,35 @@
+// Stand-in for the content-management host's content language.
+namespace Sitecore.Globalization
+{
+  using System.Globalization;
+
+  public class Language
+  {
+    private Language(string name)
+    {
+      this.Name = name;
+    }
+
+    public static Language Current
+    {
+      get { return Context.Language; }
+    }
+
+    public string Name { get; private set; }
+
+    public CultureInfo CultureInfo
+    {
+      get { return string.IsNullOrEmpty(this.Name) ? CultureInfo.InvariantCulture : CultureInfo.GetCultureInfo(this.Name); }
+    }
+
+    public static Language Parse(string name)
+    {
+      return new Language(name ?? string.Empty);
+    }
+
+    public override string ToString()
+    {
+      return this.Name;
+    }
+  }
+}

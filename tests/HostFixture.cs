@@ -1,0 +1,21 @@
+namespace Commerce.Tests
+{
+  using System;
+  using System.IO;
+  using Sitecore.Configuration;
+  using Sitecore.Sites;
+
+  /// <summary>
+  /// Does the host's part for a test: loads the shipped configuration into the stand-in host and
+  /// sets the context site, as the example program does.
+  /// </summary>
+  public static class Host
+  {
+    public static void Start()
+    {
+      Factory.Reset();
+      Factory.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Config", "Include"));
+      Sitecore.Context.Site = new SiteContext("storefront");
+    }
+  }
+}
