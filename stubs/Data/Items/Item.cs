@@ -4,11 +4,12 @@ namespace Sitecore.Data.Items
 {
   using System;
   using System.Collections.Generic;
+  using Sitecore.Collections;
 
   public class Item
   {
     private readonly Dictionary<string, string> fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-    private readonly List<Item> children = new List<Item>();
+    private readonly ChildList children = new ChildList();
 
     internal Item(ID id, string name, ID templateId, Database database, Item parent)
     {
@@ -35,7 +36,7 @@ namespace Sitecore.Data.Items
 
     public Item Parent { get; private set; }
 
-    public IList<Item> Children
+    public ChildList Children
     {
       get { return this.children; }
     }
