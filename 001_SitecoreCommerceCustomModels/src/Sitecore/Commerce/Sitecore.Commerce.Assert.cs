@@ -10,7 +10,7 @@ namespace Sitecore.Commerce
 	/// <summary>
 	/// Provides methods for argument validation.
 	/// </summary>
-	public static class Assert
+	public static partial class Assert
 	{
 		/// <summary>
 		/// Checks that the argument is not Null and throws an <see cref="ArgumentNullException" /> otherwise.
