@@ -8,6 +8,13 @@ namespace Sitecore.XConnect
   [Serializable]
   public class Contact
   {
+    public Contact(params ContactIdentifier[] identifiers)
+    {
+      this.Identifiers = new List<ContactIdentifier>(identifiers);
+    }
+
+    public List<ContactIdentifier> Identifiers { get; }
+
     internal Dictionary<string, Facet> Facets { get; } = new Dictionary<string, Facet>();
 
     public T GetFacet<T>(string name) where T : Facet

@@ -90,11 +90,11 @@ namespace Sitecore.Commerce.AnalyticsData
     /// <param name="baseTypeKey">The base type key.</param>
     protected virtual void AddEntityToEventDictionary<T>([NotNull] T connectEntity, IDictionary<string, object> data, string baseTypeKey) where T : Entity
     {
-      // The setting decides what is written. BaseProperties adds only the base-type value under
+      // The setting decides what is written. Base adds only the base-type value under
       // baseTypeKey, Custom adds only the JSON under "Custom", Both adds the two, and any other
       // value adds nothing.
       EntitiesIncludedInXdbTypes entitiesIncludedInXdbTypes = ConnectSettings.EntitiesIncludedInXdb;
-      if (entitiesIncludedInXdbTypes == EntitiesIncludedInXdbTypes.BaseProperties || entitiesIncludedInXdbTypes == EntitiesIncludedInXdbTypes.Both)
+      if (entitiesIncludedInXdbTypes == EntitiesIncludedInXdbTypes.Base || entitiesIncludedInXdbTypes == EntitiesIncludedInXdbTypes.Both)
       {
         // The entity is converted to base type T and RemoveAllProperties is called on the result
         // before it is stored; with the standard Dictionary, Add throws if baseTypeKey is already

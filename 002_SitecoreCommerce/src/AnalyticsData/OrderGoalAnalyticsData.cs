@@ -9,7 +9,7 @@
 namespace Sitecore.Commerce.AnalyticsData
 {
     using System.Collections.Generic;
-    using Data;
+    using Sitecore.Data;
     using Entities;
     using Entities.Orders;
     using Entities.Prices;

@@ -8,7 +8,7 @@ namespace Sitecore.Commerce.Multishop
 {
   using System.Globalization;
   using Configuration;
-  using Data.Items;
+  using Sitecore.Data.Items;
   using Sitecore.Diagnostics;
 
   /// <summary>

@@ -8,7 +8,7 @@ namespace Sitecore.Commerce.Utils
   using System;
   using System.Security.Cryptography;
   using System.Text;
-  using Data;
+  using Sitecore.Data;
   using Diagnostics;
 
   /// <summary>

@@ -11,5 +11,13 @@ namespace Sitecore.Commerce.CustomModels.Facets.GDPR
   public class GDPRCommerceUser
   {
     public Guid Id { get; set; }
+
+    public string UserName { get; set; }
+
+    public string Email { get; set; }
+
+    public string FirstName { get; set; }
+
+    public string LastName { get; set; }
   }
 }

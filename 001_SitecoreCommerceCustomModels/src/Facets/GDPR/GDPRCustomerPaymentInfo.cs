@@ -11,5 +11,9 @@ namespace Sitecore.Commerce.CustomModels.Facets.GDPR
   public class GDPRCustomerPaymentInfo
   {
     public Guid Id { get; set; }
+
+    public string PartyID { get; set; }
+
+    public string PaymentMethodID { get; set; }
   }
 }

@@ -1,0 +1,42 @@
+/*
+ * One line of a cart: its product and quantity, its line id and number, total and adjustments.
+ * ToPocoLines copies lines into the analytics models, one JSON round trip per line.
+ */
+namespace Sitecore.Commerce.Entities.Carts
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Newtonsoft.Json;
+
+    [Serializable]
+    public class CartLine : Entity
+    {
+        public string ExternalCartLineId { get; set; }
+
+        public int LineNumber { get; set; }
+
+        public CartProduct Product { get; set; }
+
+        public decimal Quantity { get; set; }
+
+        public Total Total { get; set; }
+
+        public List<CartAdjustment> Adjustments { get; set; } = new List<CartAdjustment>();
+
+        public static List<CustomModels.Models.CartLine> ToPocoLines(IEnumerable<CartLine> lines)
+        {
+            return (lines ?? Enumerable.Empty<CartLine>())
+                .Select(line => JsonConvert.DeserializeObject<CustomModels.Models.CartLine>(JsonConvert.SerializeObject(line)))
+                .ToList();
+        }
+
+        public override void RemoveAllProperties()
+        {
+            base.RemoveAllProperties();
+            this.RemoveAllPropertiesFromEntity(this.Total);
+            this.RemoveAllPropertiesFromEntity(this.Product);
+            this.RemoveCollectionProperties(this.Adjustments);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+/*
+ * The status names a cart takes.
+ */
+namespace Sitecore.Commerce.Entities.Carts
+{
+    public static class CartStatus
+    {
+        public const string InProcess = "InProcess";
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * The result of CartServiceProvider.AddShippingInfo: the cart and the shippingInfo that were acted on.
+ */
+namespace Sitecore.Commerce.Services.Carts
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Sitecore.Commerce.Entities.Carts;
+
+    public class AddShippingInfoResult : CartResult
+    {
+        public IEnumerable<ShippingInfo> ShippingInfo { get; set; } = Enumerable.Empty<ShippingInfo>();
+    }
+}

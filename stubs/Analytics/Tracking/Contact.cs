@@ -1,0 +1,39 @@
+// Stand-in for the content-management host's tracked contact and page: the visitor, how far it is
+// identified, and the page events registered on the current page.
+namespace Sitecore.Analytics.Tracking
+{
+  using System.Collections.Generic;
+  using Sitecore.Analytics.Model;
+  using Sitecore.Analytics.Model.Entities;
+
+  public class Contact
+  {
+    public ContactIdentificationLevel IdentificationLevel { get; set; } = ContactIdentificationLevel.Anonymous;
+
+    public List<ContactIdentifier> Identifiers { get; } = new List<ContactIdentifier>();
+  }
+
+  public interface IPageContext
+  {
+    string Url { get; }
+
+    void Register(PageEventData pageEvent);
+  }
+
+  public class PageContext : IPageContext
+  {
+    public PageContext(string url)
+    {
+      this.Url = url;
+    }
+
+    public string Url { get; }
+
+    public List<PageEventData> PageEvents { get; } = new List<PageEventData>();
+
+    public void Register(PageEventData pageEvent)
+    {
+      this.PageEvents.Add(pageEvent);
+    }
+  }
+}
