@@ -1,4 +1,4 @@
-// The example: loads the shipped configuration into the stand-in host and sets the context site,
+// The example: loads the shipped configuration into the stand-in host sets the context site and starts a visit,
 // then creates or resumes the cart of the user named first on the command line, adds one line for
 // each product id that follows, and prints the resulting cart as JSON.
 namespace Commerce.Example
@@ -7,6 +7,8 @@ namespace Commerce.Example
   using System.IO;
   using System.Linq;
   using Newtonsoft.Json;
+  using Sitecore.Analytics;
+  using Sitecore.Analytics.Tracking;
   using Sitecore.Commerce.Entities.Carts;
   using Sitecore.Commerce.Services.Carts;
   using Sitecore.Configuration;
@@ -24,6 +26,7 @@ namespace Commerce.Example
 
       Factory.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Config", "Include"));
       Sitecore.Context.Site = new SiteContext("storefront");
+      Tracker.Current = new TrackerVisit(new Contact(), "/cart");
 
       var provider = (CartServiceProvider)Factory.CreateObject("cartServiceProvider", true);
       var cart = provider.CreateOrResumeCart(new CreateOrResumeCartRequest("storefront", args[0])).Cart;

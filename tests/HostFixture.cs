@@ -2,12 +2,14 @@ namespace Commerce.Tests
 {
   using System;
   using System.IO;
+  using Sitecore.Analytics;
+  using Sitecore.Analytics.Tracking;
   using Sitecore.Configuration;
   using Sitecore.Sites;
 
   /// <summary>
   /// Does the host's part for a test: loads the shipped configuration into the stand-in host and
-  /// sets the context site, as the example program does.
+  /// sets the context site and starts a visit, as the example program does.
   /// </summary>
   public static class Host
   {
@@ -16,6 +18,7 @@ namespace Commerce.Tests
       Factory.Reset();
       Factory.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Config", "Include"));
       Sitecore.Context.Site = new SiteContext("storefront");
+      Tracker.Current = new TrackerVisit(new Contact(), "/cart");
     }
   }
 }

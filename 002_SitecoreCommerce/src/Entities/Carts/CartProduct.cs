@@ -1,11 +1,12 @@
 /*
  * The product on a cart line: its id and name, line number, price, the Sitecore item it comes
- * from, stock dates, adjustments and options.
+ * from, stock status and dates, adjustments and options.
  */
 namespace Sitecore.Commerce.Entities.Carts
 {
     using System;
     using System.Collections.Generic;
+    using Sitecore.Commerce.Entities.Inventory;
     using Sitecore.Commerce.Entities.Prices;
 
     [Serializable]
@@ -20,6 +21,8 @@ namespace Sitecore.Commerce.Entities.Carts
         public Price Price { get; set; }
 
         public Guid SitecoreProductItemId { get; set; }
+
+        public StockStatus StockStatus { get; set; }
 
         public DateTime? InStockDate { get; set; }
 

@@ -1,5 +1,6 @@
 /*
- * Marks the cart on the result as in process when resuming it; the cart must already be on the
+ * Marks the cart on the result as in process when resuming it, keeping its previous status on the
+ * request under PreviousStateName for the resumed page event; the cart must already be on the
  * result, and a null cart stops the step with an assertion failure.
  */
 using Sitecore.Commerce.Entities.Carts;
@@ -23,6 +24,7 @@ namespace Sitecore.Commerce.Pipelines.Carts.ResumeCart
             Assert.ArgumentNotNull(args, "args");
             Cart cartFromArgs = ((CartResult)args.Result).Cart;
             Assert.IsNotNull(cartFromArgs, "Unable to resume the cart. Cart cannot be null.");
+            args.Request.Properties["PreviousStateName"] = cartFromArgs.Status;
             cartFromArgs.Status = CartStatus.InProcess;
         }
     }
