@@ -13,7 +13,6 @@ namespace Sitecore.Commerce.AnalyticsData
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
-    using Sitecore.Commerce.Core;
     using Sitecore.Commerce.Entities.WishLists;
     using Sitecore.Commerce.Extensions;
     using Sitecore.Commerce.Pipelines;
