@@ -18,6 +18,8 @@ namespace Sitecore.Commerce
 
     public static void IsNotNull(object value, string message) => HostAssert.IsNotNull(value, message);
 
+    public static void IsNotNull(object value, System.Type type) => HostAssert.IsNotNull(value, type);
+
     public static void IsNotNull(object value, string format, params object[] args) => HostAssert.IsNotNull(value, format, args);
 
     public static void IsNotNullOrEmpty(string value, string message) => HostAssert.IsNotNullOrEmpty(value, message);

@@ -1,6 +1,7 @@
 // Stand-in for the content-management host's configuration factory: loads include files of the
 // form <configuration><sitecore>...</sitecore></configuration>, merges them, and builds the objects
 // that their nodes name, with constructor parameters (<param>) and properties (child elements).
+// Loading the configuration also starts the account providers, as the host does on start-up.
 namespace Sitecore.Configuration
 {
   using System;
@@ -42,6 +43,8 @@ namespace Sitecore.Configuration
       {
         singletons.Clear();
       }
+
+      Sitecore.Security.AccountProviders.Load();
     }
 
     /// <summary>Forgets every loaded file.</summary>

@@ -51,6 +51,14 @@ namespace Sitecore.Diagnostics
       }
     }
 
+    public static void IsNotNull(object value, Type type)
+    {
+      if (value == null)
+      {
+        throw new InvalidOperationException(type.FullName + " is null");
+      }
+    }
+
     public static void IsNotNull(object value, string format, params object[] args)
     {
       IsNotNull(value, string.Format(format, args));

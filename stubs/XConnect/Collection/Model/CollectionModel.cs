@@ -1,12 +1,19 @@
 // Stand-in for the content-management host's standard xConnect collection model: it holds the
-// Contact entity and the search event that custom models build on.
+// Contact entity and the search event that custom models build on, and sets a contact's personal
+// information facet.
 namespace Sitecore.XConnect.Collection.Model
 {
   using System;
+  using Sitecore.XConnect.Client;
 
   public static class CollectionModel
   {
     public static XdbModel Model { get; } = Build();
+
+    public static void SetPersonal(XConnectClient client, Contact contact, PersonalInformation facet)
+    {
+      client.SetFacet(contact, PersonalInformation.DefaultFacetKey, facet);
+    }
 
     private static XdbModel Build()
     {
@@ -15,6 +22,16 @@ namespace Sitecore.XConnect.Collection.Model
       builder.DefineEventType<SearchEvent>();
       return builder.BuildModel();
     }
+  }
+
+  [Serializable]
+  public class PersonalInformation : Facet
+  {
+    public const string DefaultFacetKey = "Personal";
+
+    public string FirstName { get; set; }
+
+    public string LastName { get; set; }
   }
 
   [Serializable]
