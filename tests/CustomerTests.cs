@@ -94,5 +94,74 @@ namespace Commerce.Tests
       var repository = (Sitecore.Commerce.Data.Customers.IUserRepository)Sitecore.Configuration.Factory.CreateObject("userRepository", true);
       Assert.Equal(new[] { "c2" }, repository.Get(user.UserName).Customers);
     }
+    [Fact]
+    public void UserIsFoundUpdatedDisabledEnabledGivenANewPasswordAndDeleted()
+    {
+      var provider = Provider();
+      var name = NewName("ann");
+      provider.CreateUser(new CreateUserRequest(name, "secret", "ann@example.org", "storefront"));
+      var user = provider.GetUser(new GetUserRequest(name)).CommerceUser;
+
+      user.Email = "ann@example.com";
+      user.FirstName = "Ann";
+      provider.UpdateUser(new UpdateUserRequest(user));
+      Assert.Equal("ann@example.com", provider.GetUser(new GetUserRequest(name)).CommerceUser.Email);
+      Assert.Equal("Ann", provider.GetUser(new GetUserRequest(name)).CommerceUser.FirstName);
+
+      provider.DisableUser(new DisableUserRequest(user));
+      var disabled = provider.GetUsers(new GetUsersRequest(new UserSearchCriteria { IsDisabled = true })).CommerceUsers;
+      Assert.Contains(disabled, u => u.UserName == user.UserName);
+      Assert.False(System.Web.Security.Membership.ValidateUser(user.UserName, "secret"));
+      provider.EnableUser(new EnableUserRequest(user));
+      Assert.False(provider.GetUser(new GetUserRequest(name)).CommerceUser.IsDisabled);
+
+      Assert.False(provider.UpdatePassword(new UpdatePasswordRequest(user.UserName, "wrong", "new")).Success);
+      Assert.True(provider.UpdatePassword(new UpdatePasswordRequest(user.UserName, "secret", "new")).Success);
+      Assert.True(System.Web.Security.Membership.ValidateUser(user.UserName, "new"));
+
+      provider.DeleteUser(new DeleteUserRequest(user));
+      Assert.Null(provider.GetUser(new GetUserRequest(name)).CommerceUser);
+      Assert.Null(provider.UpdateUser(new UpdateUserRequest(user)).CommerceUser);
+    }
+
+    [Fact]
+    public void CustomerIsUpdatedDisabledEnabledAndFoundBySearch()
+    {
+      var provider = Provider();
+      var name = NewName("acme");
+      var customer = provider.CreateCustomer(new CreateCustomerRequest(new CommerceCustomer { Name = name, ExternalId = "c9", Shops = new List<string> { "storefront" } })).CommerceCustomer;
+
+      customer.Shops.Add("outlet");
+      provider.UpdateCustomer(new UpdateCustomerRequest(customer));
+      provider.DisableCustomer(new DisableCustomerRequest(customer));
+      var found = provider.GetCustomers(new GetCustomersRequest(new CustomerSearchCriteria { ShopName = "outlet", IsDisabled = true })).CommerceCustomers;
+      Assert.Equal("CommerceCustomers\\" + name, found.Single(c => c.ExternalId == "c9").Name);
+
+      provider.EnableCustomer(new EnableCustomerRequest(customer));
+      Assert.False(provider.GetCustomers(new GetCustomersRequest(new CustomerSearchCriteria { Name = name })).CommerceCustomers.Single().IsDisabled);
+    }
+
+    [Fact]
+    public void CustomerPartiesAndPaymentsAreAddedUpdatedAndRemoved()
+    {
+      var provider = Provider();
+      var customer = provider.CreateCustomer(new CreateCustomerRequest(new CommerceCustomer { Name = NewName("acme"), ExternalId = "c1", Shops = new List<string> { "storefront" } })).CommerceCustomer;
+
+      var added = provider.AddParties(new AddPartiesRequest(customer, new List<Sitecore.Commerce.Entities.Party> { new Sitecore.Commerce.Entities.Party { ExternalId = "a1", PartyId = "a1", City = "Oslo" }, new Sitecore.Commerce.Entities.Party { ExternalId = "a2", PartyId = "a2", City = "Bergen" } }));
+      Assert.Equal(2, added.Parties.Count);
+      provider.UpdateParties(new UpdatePartiesRequest(customer, new List<Sitecore.Commerce.Entities.Party> { new Sitecore.Commerce.Entities.Party { ExternalId = "a1", PartyId = "a1", City = "Trondheim" } }));
+      provider.RemoveParties(new RemovePartiesRequest(customer, new List<Sitecore.Commerce.Entities.Party> { new Sitecore.Commerce.Entities.Party { ExternalId = "a2", PartyId = "a2" } }));
+      Assert.Equal("Trondheim", provider.GetParties(new GetPartiesRequest(customer)).Parties.Single().City);
+
+      provider.AddCustomerParties(new AddCustomerPartiesRequest(customer, new List<CustomerParty> { new CustomerParty { ExternalId = "cp1", PartyID = "a1", Name = "home", PartyType = CustomerPartyTypes.BuyerParty } }));
+      provider.UpdateCustomerParties(new UpdateCustomerPartiesRequest(customer, new List<CustomerParty> { new CustomerParty { ExternalId = "cp1", PartyID = "a1", Name = "office", PartyType = CustomerPartyTypes.BuyerParty } }));
+      Assert.Equal("office", provider.GetCustomer(new GetCustomerRequest(customer.Name)).CommerceCustomer.Parties.Single().Name);
+      provider.RemoveCustomerParties(new RemoveCustomerPartiesRequest(customer, new List<CustomerParty> { new CustomerParty { ExternalId = "cp1", PartyID = "a1" } }));
+      Assert.Empty(provider.GetCustomer(new GetCustomerRequest(customer.Name)).CommerceCustomer.Parties);
+
+      provider.AddCustomerPaymentInfo(new AddCustomerPaymentInfoRequest(customer, new List<CustomerPaymentInfo> { new CustomerPaymentInfo { ExternalId = "p1", PaymentMethodID = "card" } }));
+      provider.UpdateCustomerPaymentInfo(new UpdateCustomerPaymentInfoRequest(customer, new List<CustomerPaymentInfo> { new CustomerPaymentInfo { ExternalId = "p1", PaymentMethodID = "invoice" } }));
+      Assert.Equal("invoice", provider.GetCustomer(new GetCustomerRequest(customer.Name)).CommerceCustomer.Payments.Single().PaymentMethodID);
+    }
   }
 }
