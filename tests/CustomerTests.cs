@@ -163,5 +163,22 @@ namespace Commerce.Tests
       provider.UpdateCustomerPaymentInfo(new UpdateCustomerPaymentInfoRequest(customer, new List<CustomerPaymentInfo> { new CustomerPaymentInfo { ExternalId = "p1", PaymentMethodID = "invoice" } }));
       Assert.Equal("invoice", provider.GetCustomer(new GetCustomerRequest(customer.Name)).CommerceCustomer.Payments.Single().PaymentMethodID);
     }
+    [Fact]
+    public void AccountCallsRegisterTheirGoalsAndPageEvents()
+    {
+      var provider = Provider();
+      var user = provider.CreateUser(new CreateUserRequest(NewName("ann"), "secret", "ann@example.org", "storefront")).CommerceUser;
+      provider.DisableUser(new DisableUserRequest(user));
+      var customer = provider.CreateCustomer(new CreateCustomerRequest(new CommerceCustomer { Name = NewName("acme"), ExternalId = "c1", Shops = new List<string> { "storefront", "outlet" } })).CommerceCustomer;
+      provider.DeleteCustomer(new DeleteCustomerRequest(customer));
+
+      var events = ((Sitecore.Analytics.Tracking.PageContext)Sitecore.Analytics.Tracker.Current.CurrentPage).PageEvents;
+      Assert.Equal(new[] { "User Account Created", "User Account Disabled", "Customer Account Created", "Customer Account Deleted" }, events.Select(e => e.Name));
+      Assert.Equal(new Guid("{582776A8-FA49-4882-9924-A36DF50954DF}"), events[0].PageEventDefinitionId);
+      Assert.Equal("storefront", events[0].CustomValues["ShopName"]);
+      Assert.Equal(string.Empty, events[0].CustomValues["UserName"]);
+      Assert.Equal("storefront|outlet", events[2].CustomValues["ShopName"]);
+      Assert.Equal(string.Empty, ((CommerceCustomer)events[3].CustomValues["Customer"]).Name);
+    }
   }
 }
