@@ -107,6 +107,12 @@ namespace Commerce.Tests
       provider.UpdateUser(new UpdateUserRequest(user));
       Assert.Equal("ann@example.com", provider.GetUser(new GetUserRequest(name)).CommerceUser.Email);
       Assert.Equal("Ann", provider.GetUser(new GetUserRequest(name)).CommerceUser.FirstName);
+      using (var client = new XConnectClient())
+      {
+        var contact = client.Get(new IdentifiedContactReference("CommerceUser", user.UserName), new ContactExpandOptions("Emails", "Personal"));
+        Assert.Equal("ann@example.com", contact.GetFacet<EmailAddressList>("Emails").PreferredEmail.SmtpAddress);
+        Assert.Equal("Ann", contact.GetFacet<PersonalInformation>("Personal").FirstName);
+      }
 
       provider.DisableUser(new DisableUserRequest(user));
       var disabled = provider.GetUsers(new GetUsersRequest(new UserSearchCriteria { IsDisabled = true })).CommerceUsers;
