@@ -1,5 +1,6 @@
 // Stand-in for the content-management host's analytics page event data and contact model: a page
-// event or goal registered on a page, with its definition, time, text, value and custom values.
+// event or goal registered on a page, with its definition, time, text, value and custom values,
+// and an outcome with its definition, time, currency and value.
 namespace Sitecore.Analytics.Model
 {
   using System;
@@ -12,7 +13,13 @@ namespace Sitecore.Analytics.Model
     Known
   }
 
-  public class PageEventData
+  /// <summary>Something the tracker records in a visit and converts to xConnect.</summary>
+  public abstract class Entity
+  {
+    public Dictionary<string, object> CustomValues { get; } = new Dictionary<string, object>();
+  }
+
+  public class PageEventData : Entity
   {
     public PageEventData()
     {
@@ -33,8 +40,18 @@ namespace Sitecore.Analytics.Model
     public string Text { get; set; }
 
     public int Value { get; set; }
+  }
 
-    public Dictionary<string, object> CustomValues { get; } = new Dictionary<string, object>();
+  /// <summary>An outcome recorded for a contact: its definition, time, currency and value.</summary>
+  public class OutcomeData : Entity
+  {
+    public Guid OutcomeDefinitionId { get; set; }
+
+    public DateTime Timestamp { get; set; } = DateTime.UtcNow;
+
+    public string CurrencyCode { get; set; }
+
+    public decimal MonetaryValue { get; set; }
   }
 }
 

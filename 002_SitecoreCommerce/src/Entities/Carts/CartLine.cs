@@ -1,6 +1,7 @@
 /*
  * One line of a cart: its product and quantity, its line id and number, total and adjustments.
- * ToPocoLines copies lines into the analytics models, one JSON round trip per line.
+ * ToPocoLine copies a line into the analytics model by a JSON round trip, and ToPocoLines does so
+ * for each line.
  */
 namespace Sitecore.Commerce.Entities.Carts
 {
@@ -26,9 +27,12 @@ namespace Sitecore.Commerce.Entities.Carts
 
         public static List<CustomModels.Models.CartLine> ToPocoLines(IEnumerable<CartLine> lines)
         {
-            return (lines ?? Enumerable.Empty<CartLine>())
-                .Select(line => JsonConvert.DeserializeObject<CustomModels.Models.CartLine>(JsonConvert.SerializeObject(line)))
-                .ToList();
+            return (lines ?? Enumerable.Empty<CartLine>()).Select(ToPocoLine).ToList();
+        }
+
+        public static CustomModels.Models.CartLine ToPocoLine(CartLine line)
+        {
+            return JsonConvert.DeserializeObject<CustomModels.Models.CartLine>(JsonConvert.SerializeObject(line));
         }
 
         public override void RemoveAllProperties()

@@ -62,7 +62,7 @@ namespace Sitecore.Commerce.CustomModels.PageEvents.Converters
             }
             TranslateEvent(pageEventData, @event);
 
-            return null;
+            return @event;
         }
 
         [SuppressMessage("Microsoft.Design", "CA1011:ConsiderPassingBaseTypesAsParameters")]

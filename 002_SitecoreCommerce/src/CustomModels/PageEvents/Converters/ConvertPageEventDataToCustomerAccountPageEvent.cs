@@ -54,7 +54,7 @@ namespace Sitecore.Commerce.CustomModels.PageEvents.Converters
       }
 
       this.TranslateEvent(pageEventData, eventToCreate);
-      return null;
+      return eventToCreate;
     }
 
     [SuppressMessage("Microsoft.Design", "CA1011:ConsiderPassingBaseTypesAsParameters")]
