@@ -10,6 +10,7 @@ namespace Sitecore.Commerce.Entities.Carts
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
+    using Sitecore.Commerce.Entities.Prices;
     using Sitecore.Commerce.Utils;
 
     [Serializable]

@@ -9,6 +9,7 @@ namespace Sitecore.Commerce.Entities.Carts
     using System.Collections.Generic;
     using System.Linq;
     using Newtonsoft.Json;
+    using Sitecore.Commerce.Entities.Prices;
 
     [Serializable]
     public class CartLine : Entity

@@ -11,5 +11,7 @@ namespace Sitecore.Commerce.Services.Carts
         public AddCartLinesRequest(Cart cart, IEnumerable<CartLine> lines) : base(cart, lines)
         {
         }
+
+        public bool ForceNewLines { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * A cart, line or order total in a currency.
  */
-namespace Sitecore.Commerce.Entities.Carts
+namespace Sitecore.Commerce.Entities.Prices
 {
     using System;
 

@@ -1,0 +1,104 @@
+namespace Commerce.Tests
+{
+  using System.Collections.Generic;
+  using System.Linq;
+  using Newtonsoft.Json;
+  using Sitecore.Analytics;
+  using Sitecore.Analytics.Tracking;
+  using Sitecore.Commerce.Entities.Carts;
+  using Sitecore.Commerce.Entities.GiftCards;
+  using Sitecore.Commerce.Entities.Orders;
+  using Sitecore.Commerce.Entities.Prices;
+  using Sitecore.Commerce.Pipelines;
+  using Sitecore.Commerce.Services.Orders;
+  using Sitecore.Configuration;
+  using Xunit;
+
+  [Collection("host")]
+  public class OrderTests
+  {
+    private static OrderServiceProvider Provider()
+    {
+      Host.Start();
+      foreach (var name in new[] { "submitVisitorOrder", "getVisitorOrder" })
+      {
+        var pipeline = Factory.GetConfigNode("pipelines/commerce.orders." + name, true);
+        var processor = pipeline.OwnerDocument.CreateElement("processor");
+        processor.SetAttribute("type", typeof(ExternalOrders).AssemblyQualifiedName);
+        pipeline.PrependChild(processor);
+      }
+
+      return (OrderServiceProvider)Factory.CreateObject("orderServiceProvider", true);
+    }
+
+    private static List<Sitecore.Analytics.Model.PageEventData> Events()
+    {
+      return ((PageContext)Tracker.Current.CurrentPage).PageEvents;
+    }
+
+    [Fact]
+    public void SubmittedOrderRegistersItsGoalWithTheTotalAndItsGiftCardPayment()
+    {
+      var provider = Provider();
+      var cart = new Cart { ExternalId = "c1", ShopName = "storefront", Total = new Total { Amount = 48.5m, CurrencyCode = "EUR" } };
+      cart.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1" }, Quantity = 1 });
+      cart.Payment.Add(new GiftCardPaymentInfo { ExternalId = "pay1", CardNumber = "g1", Amount = 48.5m });
+
+      var order = provider.SubmitVisitorOrder(new SubmitVisitorOrderRequest(cart)).Order;
+
+      var events = Events();
+      Assert.Equal(new[] { "Visitor Order Created", "Gift Card Purchase" }, events.Select(e => e.Name));
+      Assert.Equal(48, events[0].Value);
+      Assert.Equal(order.ExternalId, events[0].CustomValues["ExternalId"]);
+      Assert.Equal(48.5m, events[1].CustomValues["GiftCardAmount"]);
+
+      var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[0]);
+      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);
+      Assert.IsType<Sitecore.Commerce.CustomModels.Goals.VisitorOrderCreatedGoal>(args.Result);
+    }
+
+    [Fact]
+    public void ReorderAddsTheOrdersLinesToTheCustomersCart()
+    {
+      var provider = Provider();
+      var order = new Order { OrderID = "o1", ExternalId = "o1", ShopName = "storefront", CustomerId = "ann", Total = new Total { Amount = 3m } };
+      order.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1" }, Quantity = 2 });
+      order.Lines.Add(new CartLine { ExternalCartLineId = "1", Product = new CartProduct { ProductId = "p2" }, Quantity = 1 });
+      ExternalOrders.Store["o1"] = order;
+
+      var cart = provider.Reorder(new ReorderRequest("ann", "o1", new[] { "1" })).Cart;
+
+      Assert.Equal(new[] { "p2" }, cart.Lines.Select(l => l.Product.ProductId));
+      Assert.Equal("Reorder Requested", Events().Last().Name);
+      Assert.False(provider.Reorder(new ReorderRequest("ann", "o1", new[] { "9" })).Success);
+    }
+
+    /// <summary>
+    /// Plays the external commerce system's order processors: a submitted cart becomes a stored
+    /// order, and an order is read back by its id.
+    /// </summary>
+    public class ExternalOrders : PipelineProcessor<ServicePipelineArgs>
+    {
+      public static readonly Dictionary<string, Order> Store = new Dictionary<string, Order>();
+
+      public override void Process(ServicePipelineArgs args)
+      {
+        switch (args.Request)
+        {
+          case SubmitVisitorOrderRequest submit:
+            var order = JsonConvert.DeserializeObject<Order>(JsonConvert.SerializeObject(submit.Cart), new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto });
+            order.Payment = submit.Cart.Payment;
+            order.OrderID = "order-" + submit.Cart.ExternalId;
+            Store[order.OrderID] = order;
+            ((SubmitVisitorOrderResult)args.Result).Order = order;
+            break;
+          case GetVisitorOrderRequest get:
+            Order found;
+            args.Result.Success = Store.TryGetValue(get.OrderID, out found);
+            ((GetVisitorOrderResult)args.Result).Order = found;
+            break;
+        }
+      }
+    }
+  }
+}
