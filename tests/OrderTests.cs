@@ -40,7 +40,7 @@ namespace Commerce.Tests
     public void SubmittedOrderRegistersItsGoalWithTheTotalAndItsGiftCardPayment()
     {
       var provider = Provider();
-      var cart = new Cart { ExternalId = "c1", ShopName = "storefront", Total = new Total { Amount = 48.5m, CurrencyCode = "EUR" } };
+      var cart = new Cart { ExternalId = "c1", ShopName = "storefront", CurrencyCode = "EUR", Total = new Total { Amount = 48.5m, CurrencyCode = "EUR" } };
       cart.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1" }, Quantity = 1 });
       cart.Payment.Add(new GiftCardPaymentInfo { ExternalId = "pay1", CardNumber = "g1", Amount = 48.5m });
 
@@ -51,6 +51,12 @@ namespace Commerce.Tests
       Assert.Equal(48, events[0].Value);
       Assert.Equal(order.ExternalId, events[0].CustomValues["ExternalId"]);
       Assert.Equal(48.5m, events[1].CustomValues["GiftCardAmount"]);
+
+      var outcome = ((PageContext)Tracker.Current.CurrentPage).Outcomes.Single();
+      Assert.Equal(new System.Guid("{9016E456-95CB-42E9-AD58-997D6D77AE83}"), outcome.OutcomeDefinition.Id);
+      Assert.Equal(48.5m, outcome.MonetaryValue);
+      Assert.Equal("EUR", outcome.CurrencyCode);
+      Assert.Contains(order.ExternalId, outcome.CustomValues["Sitecore.Commerce.OutcomeData"]);
 
       var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[0]);
       Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);

@@ -1,12 +1,14 @@
-// Stand-in for the content-management host's marketing definitions: page event and goal
+// Stand-in for the content-management host's marketing definitions: page event, goal and outcome
 // definitions found by name, read from the configuration's marketingDefinitions node
-// (<pageEvents><pageEvent name="..." id="{...}" /></pageEvents>, and goals/goal alike).
+// (<pageEvents><pageEvent name="..." id="{...}" /></pageEvents>, and goals/goal and
+// outcomes/outcome alike).
 namespace Sitecore.Marketing
 {
   using System;
   using System.Xml;
   using Sitecore.Configuration;
   using Sitecore.Marketing.Definitions.Goals;
+  using Sitecore.Marketing.Definitions.Outcomes;
   using Sitecore.Marketing.Definitions.PageEvents;
 
   public class MarketingDefinitions
@@ -14,6 +16,8 @@ namespace Sitecore.Marketing
     public DefinitionManager<IPageEventDefinition> PageEvents { get; } = new DefinitionManager<IPageEventDefinition>("pageEvents");
 
     public DefinitionManager<IGoalDefinition> Goals { get; } = new DefinitionManager<IGoalDefinition>("goals");
+
+    public DefinitionManager<IOutcomeDefinition> Outcomes { get; } = new DefinitionManager<IOutcomeDefinition>("outcomes");
   }
 
   public class DefinitionManager<T> where T : class, IDefinition
@@ -50,7 +54,7 @@ namespace Sitecore.Marketing
     string Name { get; }
   }
 
-  internal class Definition : IPageEventDefinition, IGoalDefinition
+  internal class Definition : IPageEventDefinition, IGoalDefinition, IOutcomeDefinition
   {
     public Definition(string name, Guid id)
     {
@@ -74,6 +78,13 @@ namespace Sitecore.Marketing.Definitions.Goals
 namespace Sitecore.Marketing.Definitions.PageEvents
 {
   public interface IPageEventDefinition : IDefinition
+  {
+  }
+}
+
+namespace Sitecore.Marketing.Definitions.Outcomes
+{
+  public interface IOutcomeDefinition : IDefinition
   {
   }
 }

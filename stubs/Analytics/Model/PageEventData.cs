@@ -1,6 +1,5 @@
 // Stand-in for the content-management host's analytics page event data and contact model: a page
-// event or goal registered on a page, with its definition, time, text, value and custom values,
-// and an outcome with its definition, time, currency and value.
+// event or goal registered on a page, with its definition, time, text, value and custom values.
 namespace Sitecore.Analytics.Model
 {
   using System;
@@ -13,13 +12,7 @@ namespace Sitecore.Analytics.Model
     Known
   }
 
-  /// <summary>Something the tracker records in a visit and converts to xConnect.</summary>
-  public abstract class Entity
-  {
-    public Dictionary<string, object> CustomValues { get; } = new Dictionary<string, object>();
-  }
-
-  public class PageEventData : Entity
+  public class PageEventData : Sitecore.Analytics.Model.Entities.Entity
   {
     public PageEventData()
     {
@@ -41,22 +34,18 @@ namespace Sitecore.Analytics.Model
 
     public int Value { get; set; }
   }
-
-  /// <summary>An outcome recorded for a contact: its definition, time, currency and value.</summary>
-  public class OutcomeData : Entity
-  {
-    public Guid OutcomeDefinitionId { get; set; }
-
-    public DateTime Timestamp { get; set; } = DateTime.UtcNow;
-
-    public string CurrencyCode { get; set; }
-
-    public decimal MonetaryValue { get; set; }
-  }
 }
 
 namespace Sitecore.Analytics.Model.Entities
 {
+  using System.Collections.Generic;
+
+  /// <summary>Something the tracker records in a visit and converts to xConnect.</summary>
+  public abstract class Entity
+  {
+    public Dictionary<string, object> CustomValues { get; } = new Dictionary<string, object>();
+  }
+
   public class ContactIdentifier
   {
     public ContactIdentifier(string source, string identifier)

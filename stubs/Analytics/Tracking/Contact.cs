@@ -1,5 +1,5 @@
 // Stand-in for the content-management host's tracked contact and page: the visitor, how far it is
-// identified, and the page events registered on the current page.
+// identified, and the page events and outcomes registered on the current page.
 namespace Sitecore.Analytics.Tracking
 {
   using System.Collections.Generic;
@@ -18,6 +18,8 @@ namespace Sitecore.Analytics.Tracking
     string Url { get; }
 
     void Register(PageEventData pageEvent);
+
+    void RegisterOutcome(Sitecore.Analytics.Data.OutcomeData outcome);
   }
 
   public class PageContext : IPageContext
@@ -31,9 +33,16 @@ namespace Sitecore.Analytics.Tracking
 
     public List<PageEventData> PageEvents { get; } = new List<PageEventData>();
 
+    public List<Sitecore.Analytics.Data.OutcomeData> Outcomes { get; } = new List<Sitecore.Analytics.Data.OutcomeData>();
+
     public void Register(PageEventData pageEvent)
     {
       this.PageEvents.Add(pageEvent);
+    }
+
+    public void RegisterOutcome(Sitecore.Analytics.Data.OutcomeData outcome)
+    {
+      this.Outcomes.Add(outcome);
     }
   }
 }

@@ -4,6 +4,7 @@
 namespace Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline
 {
   using Sitecore.Analytics.Model;
+  using Sitecore.Analytics.Model.Entities;
   using Sitecore.Pipelines;
   using Sitecore.XConnect;
 
