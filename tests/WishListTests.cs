@@ -80,6 +80,11 @@ namespace Commerce.Tests
       Assert.Equal("w1", events[0].CustomValues["ExternalId"]);
       Assert.Equal(new[] { "w1", "w2" }, ((IEnumerable<IDictionary<string, object>>)events[1].CustomValues["WishLists"]).Select(l => l["ExternalId"]));
       Assert.Equal("w1", events[2].CustomValues["ExternalId"]);
+
+      var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[2]);
+      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);
+      var deleted = Assert.IsType<Sitecore.Commerce.CustomModels.PageEvents.WishListDeletedPageEvent>(args.Result);
+      Assert.Equal("w1", deleted.ExternalId);
       Assert.Empty(provider.GetWishLists(new GetWishListsRequest("ann", "storefront")).SystemMessages);
     }
 
