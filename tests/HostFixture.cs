@@ -20,5 +20,20 @@ namespace Commerce.Tests
       Sitecore.Context.Site = new SiteContext("storefront");
       Tracker.Current = new TrackerVisit(new Contact(), "/cart");
     }
+
+    /// <summary>
+    /// Plugs the external commerce system's processor of a test in front of the named pipelines, as
+    /// that system's own configuration would.
+    /// </summary>
+    public static void PlugInExternalSystem(System.Type processorType, params string[] pipelineNames)
+    {
+      foreach (var name in pipelineNames)
+      {
+        var pipeline = Factory.GetConfigNode("pipelines/" + name, true);
+        var processor = pipeline.OwnerDocument.CreateElement("processor");
+        processor.SetAttribute("type", processorType.AssemblyQualifiedName);
+        pipeline.PrependChild(processor);
+      }
+    }
   }
 }

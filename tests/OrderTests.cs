@@ -20,13 +20,7 @@ namespace Commerce.Tests
     private static OrderServiceProvider Provider()
     {
       Host.Start();
-      foreach (var name in new[] { "submitVisitorOrder", "getVisitorOrder" })
-      {
-        var pipeline = Factory.GetConfigNode("pipelines/commerce.orders." + name, true);
-        var processor = pipeline.OwnerDocument.CreateElement("processor");
-        processor.SetAttribute("type", typeof(ExternalOrders).AssemblyQualifiedName);
-        pipeline.PrependChild(processor);
-      }
+      Host.PlugInExternalSystem(typeof(ExternalOrders), "commerce.orders.submitVisitorOrder", "commerce.orders.getVisitorOrder");
 
       return (OrderServiceProvider)Factory.CreateObject("orderServiceProvider", true);
     }

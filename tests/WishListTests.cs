@@ -19,13 +19,7 @@ namespace Commerce.Tests
     private static WishListServiceProvider Provider()
     {
       Host.Start();
-      foreach (var name in new[] { "createWishList", "getWishList", "addLinesToWishList", "updateWishListLines", "removeWishListLines" })
-      {
-        var pipeline = Factory.GetConfigNode("pipelines/commerce.wishLists." + name, true);
-        var processor = pipeline.OwnerDocument.CreateElement("processor");
-        processor.SetAttribute("type", typeof(ExternalWishLists).AssemblyQualifiedName);
-        pipeline.PrependChild(processor);
-      }
+      Host.PlugInExternalSystem(typeof(ExternalWishLists), "commerce.wishLists.createWishList", "commerce.wishLists.getWishList", "commerce.wishLists.addLinesToWishList", "commerce.wishLists.updateWishListLines", "commerce.wishLists.removeWishListLines");
 
       ExternalWishLists.Store.Clear();
       return (WishListServiceProvider)Factory.CreateObject("wishListServiceProvider", true);
