@@ -49,11 +49,10 @@ namespace Sitecore.Commerce.CustomModels.PageEvents.Converters
                 @event.ProductName = pageEventData.CustomValues["ProductName"] as string;
             }
 
-            // Unlike the string reads above, this is an unboxing cast, so the stored value must be
-            // a boxed int; a boxed long such as 3L does not unbox to int.
+            // The trigger stores the StockStatus entity; the event keeps its value, 0 for none.
             if (pageEventData.CustomValues.ContainsKey("StockStatus"))
             {
-                @event.StockStatus = (int)pageEventData.CustomValues["StockStatus"];
+                @event.StockStatus = (pageEventData.CustomValues["StockStatus"] as Sitecore.Commerce.Entities.Inventory.StockStatus)?.Value ?? 0;
             }
 
             if (pageEventData.CustomValues.ContainsKey("InStockDate"))

@@ -1,0 +1,148 @@
+namespace Commerce.Tests
+{
+  using System;
+  using System.Collections.Generic;
+  using System.Linq;
+  using Sitecore.Analytics;
+  using Sitecore.Analytics.Tracking;
+  using Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline;
+  using Sitecore.Commerce.CustomModels.PageEvents;
+  using Sitecore.Commerce.Entities.Carts;
+  using Sitecore.Commerce.Entities.Inventory;
+  using Sitecore.Commerce.Entities.Prices;
+  using Sitecore.Commerce.Pipelines;
+  using Sitecore.Commerce.Services.Globalization;
+  using Sitecore.Commerce.Services.Inventory;
+  using Sitecore.Commerce.Services.Orders;
+  using Sitecore.Commerce.Services.Prices;
+  using Sitecore.Configuration;
+  using Sitecore.Pipelines;
+  using Xunit;
+
+  [Collection("host")]
+  public class InventoryTests
+  {
+    private static InventoryServiceProvider Provider()
+    {
+      Host.Start();
+      Host.PlugInExternalSystem(typeof(ExternalInventory), "commerce.inventory.getStockInformation", "commerce.inventory.getPreOrderableInformation", "commerce.inventory.stockStatusForIndexing");
+      return (InventoryServiceProvider)Factory.CreateObject("inventoryServiceProvider", true);
+    }
+
+    private static List<Sitecore.Analytics.Model.PageEventData> Events()
+    {
+      return ((PageContext)Tracker.Current.CurrentPage).PageEvents;
+    }
+
+    private static object Convert(Sitecore.Analytics.Model.PageEventData pageEvent)
+    {
+      var args = new ConvertToXConnectEventArgs(pageEvent);
+      CorePipeline.Run("convertToXConnectEvent", args);
+      return args.Result;
+    }
+
+    private static InventoryProduct Product(string id)
+    {
+      return new InventoryProduct { ProductId = id };
+    }
+
+    [Fact]
+    public void VisitedOutOfStockProductRegistersItsStockStatus()
+    {
+      var provider = Provider();
+      var stock = provider.GetStockInformation(new GetStockInformationRequest("storefront", new[] { Product("p1"), Product("p2") })).StockInformation.ToList();
+
+      provider.VisitedProductStockStatus(new VisitedProductStockStatusRequest("storefront", stock[1]) { Location = "north" });
+      provider.VisitedProductStockStatus(new VisitedProductStockStatusRequest("storefront", stock[0]));
+
+      var events = Events();
+      Assert.Equal("OutOfStock", events[0].CustomValues["StockStatus"]);
+      Assert.Empty(events[1].CustomValues);
+      var converted = (VisitedProductStockStatusPageEvent)Convert(events[0]);
+      Assert.Equal("p2", converted.InventoryProduct.ProductId);
+      Assert.Equal("north", converted.Location);
+    }
+
+    [Fact]
+    public void StockNotificationSignUpAndRemovalRegisterTheirEvents()
+    {
+      var provider = Provider();
+      provider.VisitorSignUpForStockNotification(new VisitorSignUpForStockNotificationRequest("storefront", "v1", "ann@example.com", Product("p2")));
+      provider.ProductsAreBackInStock(new ProductsAreBackInStockRequest("storefront", new[] { Product("p2") }));
+      var removal = new RemoveVisitorFromStockNotificationRequest("storefront", "v1", Product("p2"));
+      provider.RemoveVisitorFromStockNotification(removal);
+      removal.RequestContext.Properties["RequestNotificationRemoved"] = true;
+      provider.RemoveVisitorFromStockNotification(removal);
+
+      var events = Events();
+      Assert.Equal(new[] { "Back In Stock Subscription", "Products Are Back In Stock", "Back In Stock Unsubscription" }, events.Select(e => e.Name));
+      Assert.Equal(DateTime.UtcNow.AddDays(180).Date, events[0].CustomValues["InterestDate"]);
+      Assert.Equal("p2", ((BackInStockSubscriptionPageEvent)Convert(events[0])).InventoryProduct.ProductId);
+      Assert.Contains("p2", ((ProductsAreBackInStockPageEvent)Convert(events[1])).RequestJson);
+    }
+
+    [Fact]
+    public void SubmittedOrderRegistersTheStockStatusOfItsProductsThatAreNotInStock()
+    {
+      Provider();
+      Host.PlugInExternalSystem(typeof(OrderTests.ExternalOrders), "commerce.orders.submitVisitorOrder");
+      var cart = new Cart { ExternalId = "c2", ShopName = "storefront", Total = new Total { Amount = 3m } };
+      cart.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1", ProductName = "Lamp" }, Quantity = 1 });
+      cart.Lines.Add(new CartLine { ExternalCartLineId = "1", Product = new CartProduct { ProductId = "p2", ProductName = "Desk" }, Quantity = 1 });
+
+      ((OrderServiceProvider)Factory.CreateObject("orderServiceProvider", true)).SubmitVisitorOrder(new SubmitVisitorOrderRequest(cart));
+
+      var stockEvent = Events().Single(e => e.Name == "Ordered Product Stock Status");
+      var converted = (OrderedProductStockStatusPageEvent)Convert(stockEvent);
+      Assert.Equal("p2", converted.ProductId);
+      Assert.Equal("Desk", converted.ProductName);
+      Assert.Equal(StockStatus.PreOrderable.Value, converted.StockStatus);
+      Assert.True(converted.PreOrderable);
+    }
+
+    [Fact]
+    public void ChosenCurrencyAndCultureRegisterTheirEvents()
+    {
+      Host.Start();
+      ((PricingServiceProvider)Factory.CreateObject("pricingServiceProvider", true)).CurrencyChosen(new CurrencyChosenRequest("storefront", "EUR"));
+      ((GlobalizationServiceProvider)Factory.CreateObject("globalizationServiceProvider", true)).CultureChosen(new CultureChosenRequest("storefront", "de-DE"));
+
+      var events = Events();
+      Assert.Equal("The currency (EUR) was selected.", events[0].Text);
+      Assert.Equal("EUR", ((CurrencyChosenPageEvent)Convert(events[0])).CurrencyCode);
+      Assert.Equal("de-DE", ((CultureChosenPageEvent)Convert(events[1])).Culture);
+    }
+
+    /// <summary>
+    /// Plays the external commerce system's inventory: p1 has five in stock at the north location,
+    /// p2 none and can be pre-ordered.
+    /// </summary>
+    public class ExternalInventory : PipelineProcessor<ServicePipelineArgs>
+    {
+      public static readonly Dictionary<string, int> Stock = new Dictionary<string, int> { { "p1", 5 }, { "p2", 0 } };
+
+      public override void Process(ServicePipelineArgs args)
+      {
+        switch (args.Request)
+        {
+          case GetStockInformationRequest request:
+            ((GetStockInformationResult)args.Result).StockInformation = request.Products
+              .Select(p => new StockInformation { Product = p, Count = Stock[p.ProductId], Status = Stock[p.ProductId] > 0 ? StockStatus.InStock : StockStatus.OutOfStock })
+              .ToList();
+            break;
+          case GetPreOrderableInformationRequest request:
+            ((GetPreOrderableInformationResult)args.Result).OrderableInformation = request.Products
+              .Where(p => Stock[p.ProductId] == 0)
+              .Select(p => new OrderableInformation { Product = p, Status = StockStatus.PreOrderable, InStockDate = new DateTime(2027, 2, 1) })
+              .ToList();
+            break;
+          case StockStatusForIndexingRequest request:
+            ((StockStatusForIndexingResult)args.Result).IndexStockInformation = request.Products
+              .Select(p => new IndexStockInformation { InStockLocations = Stock[p.ProductId] > 0 ? new[] { "north" } : new string[0], PreOrderable = Stock[p.ProductId] == 0 })
+              .ToList();
+            break;
+        }
+      }
+    }
+  }
+}
