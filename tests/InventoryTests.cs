@@ -22,7 +22,7 @@ namespace Commerce.Tests
   [Collection("host")]
   public class InventoryTests
   {
-    private static InventoryServiceProvider Provider()
+    public static InventoryServiceProvider Provider()
     {
       Host.Start();
       Host.PlugInExternalSystem(typeof(ExternalInventory), "commerce.inventory.getStockInformation", "commerce.inventory.getPreOrderableInformation", "commerce.inventory.stockStatusForIndexing");
@@ -114,8 +114,8 @@ namespace Commerce.Tests
     }
 
     /// <summary>
-    /// Plays the external commerce system's inventory: p1 has five in stock at the north location,
-    /// p2 none and can be pre-ordered.
+    /// Plays the external commerce system's inventory: p1 has five in stock at the north location
+    /// (the shop's default), none elsewhere; p2 has none and can be pre-ordered.
     /// </summary>
     public class ExternalInventory : PipelineProcessor<ServicePipelineArgs>
     {
@@ -127,7 +127,9 @@ namespace Commerce.Tests
         {
           case GetStockInformationRequest request:
             ((GetStockInformationResult)args.Result).StockInformation = request.Products
-              .Select(p => new StockInformation { Product = p, Count = Stock[p.ProductId], Status = Stock[p.ProductId] > 0 ? StockStatus.InStock : StockStatus.OutOfStock })
+              .Select(p => Stock[p.ProductId] > 0 && (string.IsNullOrEmpty(request.Location) || request.Location == "north")
+                ? new StockInformation { Product = p, Count = Stock[p.ProductId], Status = StockStatus.InStock }
+                : new StockInformation { Product = p, Status = StockStatus.OutOfStock })
               .ToList();
             break;
           case GetPreOrderableInformationRequest request:

@@ -8,6 +8,8 @@ namespace Sitecore.Analytics.Tracking
 
   public class Contact
   {
+    public System.Guid ContactId { get; } = System.Guid.NewGuid();
+
     public ContactIdentificationLevel IdentificationLevel { get; set; } = ContactIdentificationLevel.Anonymous;
 
     public List<ContactIdentifier> Identifiers { get; } = new List<ContactIdentifier>();

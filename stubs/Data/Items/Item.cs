@@ -43,6 +43,11 @@ namespace Sitecore.Data.Items
 
     public ItemPath Paths { get; private set; }
 
+    public FieldCollection Fields
+    {
+      get { return new FieldCollection(this); }
+    }
+
     public string this[string fieldName]
     {
       get
