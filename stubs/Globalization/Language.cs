@@ -1,4 +1,5 @@
-// Stand-in for the content-management host's content language.
+// Stand-in for the content-management host's content language, and the scope that switches the
+// context language until it is disposed.
 namespace Sitecore.Globalization
 {
   using System.Globalization;
@@ -13,6 +14,7 @@ namespace Sitecore.Globalization
     public static Language Current
     {
       get { return Context.Language; }
+      set { Context.Language = value; }
     }
 
     public string Name { get; private set; }
@@ -30,6 +32,22 @@ namespace Sitecore.Globalization
     public override string ToString()
     {
       return this.Name;
+    }
+  }
+
+  public sealed class LanguageSwitcher : System.IDisposable
+  {
+    private readonly Language previous;
+
+    public LanguageSwitcher(Language language)
+    {
+      this.previous = Context.Language;
+      Context.Language = language;
+    }
+
+    public void Dispose()
+    {
+      Context.Language = this.previous;
     }
   }
 }

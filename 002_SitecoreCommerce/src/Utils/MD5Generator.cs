@@ -14,7 +14,7 @@ namespace Sitecore.Commerce.Utils
   /// <summary>
   /// Implements functions for generating the MD5 hash.
   /// </summary>
-  public class MD5Generator : IMD5Generator
+  public class MD5Generator : IMD5Generator, Sitecore.Commerce.Data.Products.IIdGenerator
   {
     /// <summary>
     /// Transform the input string to <see cref="ID"/> format.

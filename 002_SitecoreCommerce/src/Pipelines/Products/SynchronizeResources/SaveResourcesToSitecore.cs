@@ -1,6 +1,6 @@
 /*
  * Saves the resources listed in the request's Resources property through the resource repository.
- * It does this only when the synchronization request's direction is Export or Both. The status
+ * It does this only when the synchronization request's direction is Inbound or Both. The status
  * text is set before the direction check, so it shows even when the step then does nothing.
  */
 using Sitecore.Commerce.Data.Products;
@@ -42,8 +42,8 @@ namespace Sitecore.Commerce.Pipelines.Products.SynchronizeResources
 
       // The request must be a SynchronizationRequest, or the cast throws InvalidCastException.
       var direction = ((SynchronizationRequest)args.Request).Direction;
-      // Any direction other than Export or Both ends the step without saving anything.
-      if (direction != Sitecore.Commerce.Products.Direction.Export && direction != Sitecore.Commerce.Products.Direction.Both)
+      // Any direction other than Inbound or Both ends the step without saving anything.
+      if (direction != Sitecore.Commerce.Products.Direction.Inbound && direction != Sitecore.Commerce.Products.Direction.Both)
       {
         return;
       }
