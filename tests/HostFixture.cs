@@ -9,7 +9,7 @@ namespace Commerce.Tests
 
   /// <summary>
   /// Does the host's part for a test: loads the shipped configuration into the stand-in host and
-  /// sets the context site and starts a visit, as the example program does.
+  /// sets the context site (and the content language) and starts a visit, as the example program does.
   /// </summary>
   public static class Host
   {
@@ -18,6 +18,7 @@ namespace Commerce.Tests
       Factory.Reset();
       Factory.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Config", "Include"));
       Sitecore.Context.Site = new SiteContext("storefront");
+      Sitecore.Context.Language = Sitecore.Globalization.Language.Parse("en");
       Tracker.Current = new TrackerVisit(new Contact(), "/cart");
     }
 

@@ -3,6 +3,8 @@ namespace Commerce.Tests
   using System;
   using System.Collections.Generic;
   using System.Linq;
+  using Sitecore;
+  using Sitecore.Commerce.Categories;
   using Sitecore.Commerce.Data.Products;
   using Sitecore.Commerce.Entities.Products;
   using Sitecore.Commerce.Pipelines;
@@ -12,6 +14,7 @@ namespace Commerce.Tests
   using Sitecore.ContentSearch;
   using Sitecore.Data;
   using Sitecore.Data.Items;
+  using Sitecore.Shell.Framework.Commands;
   using Xunit;
 
   [Collection("host")]
@@ -116,6 +119,48 @@ namespace Commerce.Tests
 
       Assert.Equal("Synchronize product. Product deleted: p2", result.SystemMessages.Single().Message);
       Assert.Equal(new[] { "Desk Lamp" }, master.GetItem(Catalog + "/products").Children.Select(p => p.Name));
+    }
+
+    [Fact]
+    public void SynchronizeProductCommandIsOfferedForOneProductItemOnly()
+    {
+      var master = StartWithCatalog();
+      var products = master.GetItem(Catalog + "/products");
+      master.AddItem("product", master.GetItem(Catalog), Templates.ProductTemplateId);
+      var variantTemplate = master.AddItem("variant", master.GetItem(Catalog));
+      variantTemplate[FieldIDs.BaseTemplate] = Templates.ProductTemplateId.ToString();
+      var lamp = master.AddItem("lamp", products, templateId: Templates.ProductTemplateId);
+      var variant = master.AddItem("lamp variant", products, templateId: variantTemplate.ID);
+      var command = new Sitecore.Commerce.Commands.Products.SynchronizeProduct();
+
+      Assert.Equal(CommandState.Disabled, command.QueryState(new CommandContext(lamp, variant)));
+      Assert.Equal(CommandState.Hidden, command.QueryState(new CommandContext(products)));
+      Assert.Equal(CommandState.Enabled, command.QueryState(new CommandContext(lamp)));
+      Assert.Equal(CommandState.Enabled, command.QueryState(new CommandContext(variant)));
+    }
+
+    [Fact]
+    public void CommandsSynchronizeTheArtifactsTheSearchedProductsAndTheSelectedProduct()
+    {
+      var master = StartWithCatalog();
+      var products = master.GetItem(Catalog + "/products");
+
+      new Sitecore.Commerce.Commands.Products.SynchronizeArtifacts().Execute(new CommandContext());
+      Assert.Equal("Acme", master.GetItem(Catalog + "/manufacturers").Children.Single().Name);
+
+      Provider().SynchronizeProducts(new SynchronizationRequest { Direction = Direction.Inbound });
+      ExternalCatalog.Products["p1"].Name = "Reading Lamp";
+      ExternalCatalog.Products["p1"].Updated = DateTime.UtcNow.AddDays(1);
+      ExternalCatalog.Products["p2"].Name = "Big Shade";
+      ExternalCatalog.Products["p2"].Updated = DateTime.UtcNow.AddDays(1);
+      var search = new CommandContext(products);
+      search.Parameters["url"] = "\"text:desk\"";
+      new Sitecore.Commerce.Commands.Products.SynchronizeProductList().Execute(search);
+      Assert.Equal(new[] { "Reading Lamp", "Shade" }, products.Children.Select(p => p.Name).OrderBy(n => n));
+
+      ExternalCatalog.Deleted.Add("p2");
+      new Sitecore.Commerce.Commands.Products.SynchronizeProduct().Execute(new CommandContext(products.Children["Shade"]));
+      Assert.Equal(new[] { "Reading Lamp" }, products.Children.Select(p => p.Name));
     }
 
     /// <summary>

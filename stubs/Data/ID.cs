@@ -1,4 +1,5 @@
-// Stand-in for the content-management host's item identifier: a GUID with value equality.
+// Stand-in for the content-management host's item identifier: a GUID with value equality, also
+// written in its short form.
 namespace Sitecore.Data
 {
   using System;
@@ -48,6 +49,11 @@ namespace Sitecore.Data
       return Guid.TryParse(value, out guid);
     }
 
+    public ShortID ToShortID()
+    {
+      return new ShortID(this.Guid);
+    }
+
     public Guid ToGuid()
     {
       return this.Guid;
@@ -77,6 +83,22 @@ namespace Sitecore.Data
     public static bool operator !=(ID left, ID right)
     {
       return !(left == right);
+    }
+  }
+
+  /// <summary>An item identifier written as 32 hex digits without braces or dashes.</summary>
+  public class ShortID
+  {
+    private readonly Guid guid;
+
+    public ShortID(Guid guid)
+    {
+      this.guid = guid;
+    }
+
+    public override string ToString()
+    {
+      return this.guid.ToString("N").ToUpperInvariant();
     }
   }
 }
