@@ -90,6 +90,7 @@ namespace Commerce.Tests
       var classification = master.GetItem(Catalog + "/classifications").Children["Lighting"].Children["Desk"];
       Assert.NotEmpty(classification.Children["Specifications"]["Specifications"]);
       Assert.Equal("Watt", master.GetItem(Catalog + "/specifications").Children["Wattage"].Children["Watt"]["Name"]);
+      Assert.Equal("image/png", master.GetItem(Catalog + "/resources").Children["Logo"]["MimeType"]);
     }
 
     [Fact]

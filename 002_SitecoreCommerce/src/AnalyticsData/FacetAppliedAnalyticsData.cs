@@ -6,7 +6,6 @@
 namespace Sitecore.Commerce.AnalyticsData
 {
     using System.Collections.Generic;
-    using Sitecore.Commerce.Entities.Shops;
     using Sitecore.Commerce.Pipelines;
     using Sitecore.Commerce.Services.Catalog;
     using Sitecore.Diagnostics;

@@ -1,0 +1,44 @@
+namespace Commerce.Tests
+{
+  using System.Linq;
+  using Sitecore.Analytics;
+  using Sitecore.Analytics.Tracking;
+  using Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline;
+  using Sitecore.Commerce.CustomModels.PageEvents;
+  using Sitecore.Commerce.Services.Catalog;
+  using Sitecore.Configuration;
+  using Sitecore.Pipelines;
+  using Xunit;
+
+  [Collection("host")]
+  public class CatalogTests
+  {
+    private static object Convert(Sitecore.Analytics.Model.PageEventData pageEvent)
+    {
+      var args = new ConvertToXConnectEventArgs(pageEvent);
+      CorePipeline.Run("convertToXConnectEvent", args);
+      return args.Result;
+    }
+
+    [Fact]
+    public void CatalogPageActionsRegisterTheirPageEvents()
+    {
+      Host.Start();
+      var provider = (CatalogServiceProvider)Factory.CreateObject("catalogServiceProvider", true);
+
+      provider.SearchInitiated(new SearchInitiatedRequest("storefront", "lamp", 3));
+      provider.ProductSorting(new ProductSortingRequest("storefront", "price", 1));
+      provider.FacetApplied(new FacetAppliedRequest("storefront", "brand", true));
+      provider.VisitedCategoryPage(new VisitedCategoryPageRequest("storefront", "c1", "Lamps"));
+      provider.VisitedProductDetailsPage(new VisitedProductDetailsPageRequest("storefront", "p1", "Desk Lamp", "c1", "Lamps") { Amount = 19.5m, CurrencyCode = "EUR" });
+
+      var events = ((PageContext)Tracker.Current.CurrentPage).PageEvents;
+      Assert.Equal(new[] { "Search", "Product Sorting", "Facet Applied", "Visited Category Page", "Visited Product Details Page" }, events.Select(e => e.Name));
+      Assert.Equal(3, events[0].CustomValues["NumberOfHits"]);
+      Assert.Equal(19.5m, events[4].CustomValues["Amount"]);
+      Assert.Equal(1, ((ProductSortingPageEvent)Convert(events[1])).SortDirection);
+      Assert.True(((FacetAppliedPageEvent)Convert(events[2])).IsApplied);
+      Assert.Equal("Lamps", ((VisitedCategoryPageEvent)Convert(events[3])).CategoryName);
+    }
+  }
+}
