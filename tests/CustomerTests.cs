@@ -185,6 +185,10 @@ namespace Commerce.Tests
       Assert.Equal(string.Empty, events[0].CustomValues["UserName"]);
       Assert.Equal("storefront|outlet", events[2].CustomValues["ShopName"]);
       Assert.Equal(string.Empty, ((CommerceCustomer)events[3].CustomValues["Customer"]).Name);
+
+      var disabled = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[1]);
+      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", disabled);
+      Assert.Equal("storefront", ((Sitecore.Commerce.CustomModels.PageEvents.UserAccountDisabledPageEvent)disabled.Result).ShopName);
     }
   }
 }
