@@ -50,7 +50,11 @@ namespace Commerce.Tests
       Assert.Equal(new System.Guid("{9016E456-95CB-42E9-AD58-997D6D77AE83}"), outcome.OutcomeDefinition.Id);
       Assert.Equal(48.5m, outcome.MonetaryValue);
       Assert.Equal("EUR", outcome.CurrencyCode);
-      Assert.Contains(order.ExternalId, outcome.CustomValues["Sitecore.Commerce.OutcomeData"]);
+      var submitted = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(outcome);
+      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", submitted);
+      var submittedOutcome = (Sitecore.Commerce.CustomModels.Outcomes.SubmittedOrderOutcome)submitted.Result;
+      Assert.Equal(order.ExternalId, submittedOutcome.ExternalId);
+      Assert.Equal("p1", submittedOutcome.Order.CartLines.Single().Product.ProductId);
 
       var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[0]);
       Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);

@@ -1,28 +1,20 @@
-// Stand-in for the content-management host's tracked outcome: an outcome definition reached by the
-// contact, with its currency, monetary value and custom values, registered on the current page.
+// Stand-in for the content-management host's tracked outcome as a caller registers it on the
+// current page: the recorded outcome model, built from the outcome definition reached by the
+// contact, its currency and monetary value.
 namespace Sitecore.Analytics.Data
 {
-  using System;
-  using System.Collections.Generic;
   using Sitecore.Marketing.Definitions.Outcomes;
 
-  public class OutcomeData
+  public class OutcomeData : Sitecore.Analytics.Model.OutcomeData
   {
     public OutcomeData(IOutcomeDefinition outcomeDefinition, string currencyCode, decimal monetaryValue)
     {
       this.OutcomeDefinition = outcomeDefinition;
+      this.OutcomeDefinitionId = outcomeDefinition.Id;
       this.CurrencyCode = currencyCode;
       this.MonetaryValue = monetaryValue;
     }
 
     public IOutcomeDefinition OutcomeDefinition { get; }
-
-    public string CurrencyCode { get; }
-
-    public decimal MonetaryValue { get; }
-
-    public DateTime Timestamp { get; } = DateTime.UtcNow;
-
-    public Dictionary<string, string> CustomValues { get; } = new Dictionary<string, string>();
   }
 }

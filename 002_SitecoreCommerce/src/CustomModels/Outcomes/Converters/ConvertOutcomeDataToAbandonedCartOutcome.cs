@@ -13,6 +13,9 @@ using System.Collections.Generic;
 
 namespace Sitecore.Commerce.CustomModels.Outcomes.Converters
 {
+  using Entity = Sitecore.Analytics.Model.Entities.Entity;
+  using OutcomeData = Sitecore.Analytics.Model.OutcomeData;
+
   public class ConvertOutcomeDataToAbandonedCartOutcome : ConvertToXConnectEventProcessorBase<OutcomeData>
   {
     public void PopulateEventFromJson(string pageEventJson, Event @event)
