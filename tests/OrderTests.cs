@@ -10,6 +10,7 @@ namespace Commerce.Tests
   using Sitecore.Commerce.Entities.Orders;
   using Sitecore.Commerce.Entities.Prices;
   using Sitecore.Commerce.Pipelines;
+  using Sitecore.Commerce.Services.LoyaltyPrograms;
   using Sitecore.Commerce.Services.Orders;
   using Sitecore.Configuration;
   using Xunit;
@@ -20,7 +21,7 @@ namespace Commerce.Tests
     private static OrderServiceProvider Provider()
     {
       Host.Start();
-      Host.PlugInExternalSystem(typeof(ExternalOrders), "commerce.orders.submitVisitorOrder", "commerce.orders.getVisitorOrder");
+      Host.PlugInExternalSystem(typeof(ExternalOrders), "commerce.orders.submitVisitorOrder", "commerce.orders.getVisitorOrder", "commerce.orders.visitorCancelOrder", "commerce.loyaltyPrograms.joinLoyaltyProgram");
 
       return (OrderServiceProvider)Factory.CreateObject("orderServiceProvider", true);
     }
@@ -77,9 +78,25 @@ namespace Commerce.Tests
       Assert.False(provider.Reorder(new ReorderRequest("ann", "o1", new[] { "9" })).Success);
     }
 
+    [Fact]
+    public void CancelledOrderAndJoinedLoyaltyProgramRegisterTheirEvents()
+    {
+      var provider = Provider();
+      ExternalOrders.Store["o2"] = new Order { OrderID = "o2", ExternalId = "o2", ShopName = "storefront", Total = new Total { Amount = 12m } };
+
+      Assert.True(provider.VisitorCancelOrder(new VisitorCancelOrderRequest("o2", "ann", "storefront")).Success);
+      Assert.False(provider.VisitorCancelOrder(new VisitorCancelOrderRequest("o9", "ann", "storefront")).Success);
+      ((LoyaltyProgramServiceProvider)Factory.CreateObject("loyaltyProgramServiceProvider", true)).JoinLoyaltyProgram(new JoinLoyaltyProgramRequest("ann", "storefront", "gold"));
+
+      var events = Events();
+      Assert.Equal(new[] { "Visitor Order Cancel", "Loyalty Program Joined" }, events.Select(e => e.Name));
+      Assert.Equal(12m, events[0].CustomValues["Total"]);
+      Assert.Equal("card-ann", events[1].CustomValues["CardNumber"]);
+    }
+
     /// <summary>
     /// Plays the external commerce system's order processors: a submitted cart becomes a stored
-    /// order, and an order is read back by its id.
+    /// order, an order is read back or cancelled by its id, and a joined program gives a card.
     /// </summary>
     public class ExternalOrders : PipelineProcessor<ServicePipelineArgs>
     {
@@ -95,6 +112,15 @@ namespace Commerce.Tests
             order.OrderID = "order-" + submit.Cart.ExternalId;
             Store[order.OrderID] = order;
             ((SubmitVisitorOrderResult)args.Result).Order = order;
+            break;
+          case VisitorCancelOrderRequest cancel:
+            Order cancelled;
+            args.Result.Success = Store.TryGetValue(cancel.OrderID, out cancelled);
+            ((VisitorCancelOrderResult)args.Result).CancelledOrder = cancelled;
+            ((VisitorCancelOrderResult)args.Result).CancellationStatus = cancelled == null ? OrderCancellation.NotCancelled : OrderCancellation.Cancelled;
+            break;
+          case JoinLoyaltyProgramRequest join:
+            ((JoinLoyaltyProgramResult)args.Result).LoyaltyCard = new Sitecore.Commerce.Entities.LoyaltyPrograms.LoyaltyCard { ExternalId = "card-" + join.UserId, CardNumber = "card-" + join.UserId, CustomerId = join.UserId, ShopName = "storefront" };
             break;
           case GetVisitorOrderRequest get:
             Order found;
