@@ -34,8 +34,6 @@ namespace Sitecore.ContentSearch
 
   public interface IProviderSearchContext : IDisposable
   {
-    ISearchIndex Index { get; }
-
     IQueryable<TItem> GetQueryable<TItem>() where TItem : SearchResultItem, new();
   }
 
@@ -94,19 +92,21 @@ namespace Sitecore.ContentSearch
 
     public string Name { get; private set; }
 
-    public bool IsPaused { get; private set; }
+    /// <summary>Gets whether the index answers from a snapshot instead of following the database.</summary>
+    public bool IsPaused
+    {
+      get { return this.snapshot != null; }
+    }
 
     public int RebuildCount { get; private set; }
 
     public void PauseIndexing()
     {
       this.snapshot = this.snapshot ?? this.Crawl();
-      this.IsPaused = true;
     }
 
     public void ResumeIndexing()
     {
-      this.IsPaused = false;
       this.snapshot = null;
     }
 
@@ -164,11 +164,6 @@ namespace Sitecore.ContentSearch
       public ItemSearchContext(ItemIndex index)
       {
         this.index = index;
-      }
-
-      public ISearchIndex Index
-      {
-        get { return this.index; }
       }
 
       public IQueryable<TItem> GetQueryable<TItem>() where TItem : SearchResultItem, new()
