@@ -7,7 +7,6 @@ namespace Commerce.Tests
   using Sitecore.XConnect;
   using Sitecore.XConnect.Client;
   using Sitecore.Analytics;
-  using Sitecore.Analytics.Tracking;
   using Sitecore.Commerce.Entities;
   using Sitecore.Commerce.Entities.Carts;
   using Sitecore.Commerce.Services.Carts;
@@ -77,7 +76,7 @@ namespace Commerce.Tests
       provider.LockCart(new LockCartRequest(cart));
       NewCart(provider, "ann");
 
-      var events = ((PageContext)Tracker.Current.CurrentPage).PageEvents;
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Cart Created", "Lines Added To Cart", "Cart Locked", "Cart Resumed" }, events.Select(e => e.Name));
       Assert.Equal(cart.ExternalId, events[0].CustomValues["ExternalId"]);
       Assert.Equal("p1", ((Cart)events[1].CustomValues["Cart"]).Lines.Single().Product.ProductId);
@@ -99,7 +98,7 @@ namespace Commerce.Tests
       Tracker.Current.Contact.Identifiers.Add(new Sitecore.Analytics.Model.Entities.ContactIdentifier("commerce", "ann@example.org"));
       NewCart(provider, "ann");
 
-      var values = ((PageContext)Tracker.Current.CurrentPage).PageEvents.Single().CustomValues;
+      var values = Host.PageEvents().Single().CustomValues;
       Assert.Equal(string.Empty, values["UserId"]);
       Assert.Equal(string.Empty, ((Cart)values["Cart"]).UserId);
       using (var client = new XConnectClient())

@@ -1,25 +1,14 @@
 namespace Commerce.Tests
 {
   using System.Linq;
-  using Sitecore.Analytics;
-  using Sitecore.Analytics.Tracking;
-  using Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline;
   using Sitecore.Commerce.CustomModels.PageEvents;
   using Sitecore.Commerce.Services.Catalog;
   using Sitecore.Configuration;
-  using Sitecore.Pipelines;
   using Xunit;
 
   [Collection("host")]
   public class CatalogTests
   {
-    private static object Convert(Sitecore.Analytics.Model.PageEventData pageEvent)
-    {
-      var args = new ConvertToXConnectEventArgs(pageEvent);
-      CorePipeline.Run("convertToXConnectEvent", args);
-      return args.Result;
-    }
-
     [Fact]
     public void CatalogPageActionsRegisterTheirPageEvents()
     {
@@ -32,13 +21,13 @@ namespace Commerce.Tests
       provider.VisitedCategoryPage(new VisitedCategoryPageRequest("storefront", "c1", "Lamps"));
       provider.VisitedProductDetailsPage(new VisitedProductDetailsPageRequest("storefront", "p1", "Desk Lamp", "c1", "Lamps") { Amount = 19.5m, CurrencyCode = "EUR" });
 
-      var events = ((PageContext)Tracker.Current.CurrentPage).PageEvents;
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Search", "Product Sorting", "Facet Applied", "Visited Category Page", "Visited Product Details Page" }, events.Select(e => e.Name));
       Assert.Equal(3, events[0].CustomValues["NumberOfHits"]);
       Assert.Equal(19.5m, events[4].CustomValues["Amount"]);
-      Assert.Equal(1, ((ProductSortingPageEvent)Convert(events[1])).SortDirection);
-      Assert.True(((FacetAppliedPageEvent)Convert(events[2])).IsApplied);
-      Assert.Equal("Lamps", ((VisitedCategoryPageEvent)Convert(events[3])).CategoryName);
+      Assert.Equal(1, ((ProductSortingPageEvent)Host.ConvertToXConnect(events[1])).SortDirection);
+      Assert.True(((FacetAppliedPageEvent)Host.ConvertToXConnect(events[2])).IsApplied);
+      Assert.Equal("Lamps", ((VisitedCategoryPageEvent)Host.ConvertToXConnect(events[3])).CategoryName);
     }
   }
 }

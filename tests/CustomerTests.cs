@@ -178,7 +178,7 @@ namespace Commerce.Tests
       var customer = provider.CreateCustomer(new CreateCustomerRequest(new CommerceCustomer { Name = NewName("acme"), ExternalId = "c1", Shops = new List<string> { "storefront", "outlet" } })).CommerceCustomer;
       provider.DeleteCustomer(new DeleteCustomerRequest(customer));
 
-      var events = ((Sitecore.Analytics.Tracking.PageContext)Sitecore.Analytics.Tracker.Current.CurrentPage).PageEvents;
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "User Account Created", "User Account Disabled", "Customer Account Created", "Customer Account Deleted" }, events.Select(e => e.Name));
       Assert.Equal(new Guid("{582776A8-FA49-4882-9924-A36DF50954DF}"), events[0].PageEventDefinitionId);
       Assert.Equal("storefront", events[0].CustomValues["ShopName"]);
@@ -186,9 +186,7 @@ namespace Commerce.Tests
       Assert.Equal("storefront|outlet", events[2].CustomValues["ShopName"]);
       Assert.Equal(string.Empty, ((CommerceCustomer)events[3].CustomValues["Customer"]).Name);
 
-      var disabled = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[1]);
-      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", disabled);
-      Assert.Equal("storefront", ((Sitecore.Commerce.CustomModels.PageEvents.UserAccountDisabledPageEvent)disabled.Result).ShopName);
+      Assert.Equal("storefront", ((Sitecore.Commerce.CustomModels.PageEvents.UserAccountDisabledPageEvent)Host.ConvertToXConnect(events[1])).ShopName);
     }
   }
 }

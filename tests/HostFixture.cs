@@ -22,6 +22,20 @@ namespace Commerce.Tests
       Tracker.Current = new TrackerVisit(new Contact(), "/cart");
     }
 
+    /// <summary>Gets the page events registered on the visit's current page.</summary>
+    public static System.Collections.Generic.List<Sitecore.Analytics.Model.PageEventData> PageEvents()
+    {
+      return ((PageContext)Tracker.Current.CurrentPage).PageEvents;
+    }
+
+    /// <summary>Runs the host's convert-to-xConnect-event pipeline on a tracked page event, goal or outcome.</summary>
+    public static Sitecore.XConnect.Event ConvertToXConnect(Sitecore.Analytics.Model.Entities.Entity trackedEntity)
+    {
+      var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(trackedEntity);
+      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);
+      return args.Result;
+    }
+
     /// <summary>
     /// Plugs the external commerce system's processor of a test in front of the named pipelines, as
     /// that system's own configuration would.

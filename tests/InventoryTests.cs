@@ -3,9 +3,6 @@ namespace Commerce.Tests
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using Sitecore.Analytics;
-  using Sitecore.Analytics.Tracking;
-  using Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline;
   using Sitecore.Commerce.CustomModels.PageEvents;
   using Sitecore.Commerce.Entities.Carts;
   using Sitecore.Commerce.Entities.Inventory;
@@ -16,7 +13,6 @@ namespace Commerce.Tests
   using Sitecore.Commerce.Services.Orders;
   using Sitecore.Commerce.Services.Prices;
   using Sitecore.Configuration;
-  using Sitecore.Pipelines;
   using Xunit;
 
   [Collection("host")]
@@ -27,18 +23,6 @@ namespace Commerce.Tests
       Host.Start();
       Host.PlugInExternalSystem(typeof(ExternalInventory), "commerce.inventory.getStockInformation", "commerce.inventory.getPreOrderableInformation", "commerce.inventory.stockStatusForIndexing");
       return (InventoryServiceProvider)Factory.CreateObject("inventoryServiceProvider", true);
-    }
-
-    private static List<Sitecore.Analytics.Model.PageEventData> Events()
-    {
-      return ((PageContext)Tracker.Current.CurrentPage).PageEvents;
-    }
-
-    private static object Convert(Sitecore.Analytics.Model.PageEventData pageEvent)
-    {
-      var args = new ConvertToXConnectEventArgs(pageEvent);
-      CorePipeline.Run("convertToXConnectEvent", args);
-      return args.Result;
     }
 
     private static InventoryProduct Product(string id)
@@ -55,10 +39,10 @@ namespace Commerce.Tests
       provider.VisitedProductStockStatus(new VisitedProductStockStatusRequest("storefront", stock[1]) { Location = "north" });
       provider.VisitedProductStockStatus(new VisitedProductStockStatusRequest("storefront", stock[0]));
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal("OutOfStock", events[0].CustomValues["StockStatus"]);
       Assert.Empty(events[1].CustomValues);
-      var converted = (VisitedProductStockStatusPageEvent)Convert(events[0]);
+      var converted = (VisitedProductStockStatusPageEvent)Host.ConvertToXConnect(events[0]);
       Assert.Equal("p2", converted.InventoryProduct.ProductId);
       Assert.Equal("north", converted.Location);
     }
@@ -74,11 +58,11 @@ namespace Commerce.Tests
       removal.RequestContext.Properties["RequestNotificationRemoved"] = true;
       provider.RemoveVisitorFromStockNotification(removal);
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Back In Stock Subscription", "Products Are Back In Stock", "Back In Stock Unsubscription" }, events.Select(e => e.Name));
       Assert.Equal(DateTime.UtcNow.AddDays(180).Date, events[0].CustomValues["InterestDate"]);
-      Assert.Equal("p2", ((BackInStockSubscriptionPageEvent)Convert(events[0])).InventoryProduct.ProductId);
-      Assert.Contains("p2", ((ProductsAreBackInStockPageEvent)Convert(events[1])).RequestJson);
+      Assert.Equal("p2", ((BackInStockSubscriptionPageEvent)Host.ConvertToXConnect(events[0])).InventoryProduct.ProductId);
+      Assert.Contains("p2", ((ProductsAreBackInStockPageEvent)Host.ConvertToXConnect(events[1])).RequestJson);
     }
 
     [Fact]
@@ -92,8 +76,8 @@ namespace Commerce.Tests
 
       ((OrderServiceProvider)Factory.CreateObject("orderServiceProvider", true)).SubmitVisitorOrder(new SubmitVisitorOrderRequest(cart));
 
-      var stockEvent = Events().Single(e => e.Name == "Ordered Product Stock Status");
-      var converted = (OrderedProductStockStatusPageEvent)Convert(stockEvent);
+      var stockEvent = Host.PageEvents().Single(e => e.Name == "Ordered Product Stock Status");
+      var converted = (OrderedProductStockStatusPageEvent)Host.ConvertToXConnect(stockEvent);
       Assert.Equal("p2", converted.ProductId);
       Assert.Equal("Desk", converted.ProductName);
       Assert.Equal(StockStatus.PreOrderable.Value, converted.StockStatus);
@@ -107,10 +91,10 @@ namespace Commerce.Tests
       ((PricingServiceProvider)Factory.CreateObject("pricingServiceProvider", true)).CurrencyChosen(new CurrencyChosenRequest("storefront", "EUR"));
       ((GlobalizationServiceProvider)Factory.CreateObject("globalizationServiceProvider", true)).CultureChosen(new CultureChosenRequest("storefront", "de-DE"));
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal("The currency (EUR) was selected.", events[0].Text);
-      Assert.Equal("EUR", ((CurrencyChosenPageEvent)Convert(events[0])).CurrencyCode);
-      Assert.Equal("de-DE", ((CultureChosenPageEvent)Convert(events[1])).Culture);
+      Assert.Equal("EUR", ((CurrencyChosenPageEvent)Host.ConvertToXConnect(events[0])).CurrencyCode);
+      Assert.Equal("de-DE", ((CultureChosenPageEvent)Host.ConvertToXConnect(events[1])).Culture);
     }
 
     /// <summary>

@@ -26,11 +26,6 @@ namespace Commerce.Tests
       return (OrderServiceProvider)Factory.CreateObject("orderServiceProvider", true);
     }
 
-    private static List<Sitecore.Analytics.Model.PageEventData> Events()
-    {
-      return ((PageContext)Tracker.Current.CurrentPage).PageEvents;
-    }
-
     [Fact]
     public void SubmittedOrderRegistersItsGoalWithTheTotalAndItsGiftCardPayment()
     {
@@ -41,7 +36,7 @@ namespace Commerce.Tests
 
       var order = provider.SubmitVisitorOrder(new SubmitVisitorOrderRequest(cart)).Order;
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Visitor Order Created", "Gift Card Purchase" }, events.Select(e => e.Name));
       Assert.Equal(48, events[0].Value);
       Assert.Equal(order.ExternalId, events[0].CustomValues["ExternalId"]);
@@ -51,15 +46,11 @@ namespace Commerce.Tests
       Assert.Equal(new System.Guid("{9016E456-95CB-42E9-AD58-997D6D77AE83}"), outcome.OutcomeDefinition.Id);
       Assert.Equal(48.5m, outcome.MonetaryValue);
       Assert.Equal("EUR", outcome.CurrencyCode);
-      var submitted = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(outcome);
-      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", submitted);
-      var submittedOutcome = (Sitecore.Commerce.CustomModels.Outcomes.SubmittedOrderOutcome)submitted.Result;
+      var submittedOutcome = (Sitecore.Commerce.CustomModels.Outcomes.SubmittedOrderOutcome)Host.ConvertToXConnect(outcome);
       Assert.Equal(order.ExternalId, submittedOutcome.ExternalId);
       Assert.Equal("p1", submittedOutcome.Order.CartLines.Single().Product.ProductId);
 
-      var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[0]);
-      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);
-      Assert.IsType<Sitecore.Commerce.CustomModels.Goals.VisitorOrderCreatedGoal>(args.Result);
+      Assert.IsType<Sitecore.Commerce.CustomModels.Goals.VisitorOrderCreatedGoal>(Host.ConvertToXConnect(events[0]));
     }
 
     [Fact]
@@ -74,7 +65,7 @@ namespace Commerce.Tests
       var cart = provider.Reorder(new ReorderRequest("ann", "o1", new[] { "1" })).Cart;
 
       Assert.Equal(new[] { "p2" }, cart.Lines.Select(l => l.Product.ProductId));
-      Assert.Equal("Reorder Requested", Events().Last().Name);
+      Assert.Equal("Reorder Requested", Host.PageEvents().Last().Name);
       Assert.False(provider.Reorder(new ReorderRequest("ann", "o1", new[] { "9" })).Success);
     }
 
@@ -88,7 +79,7 @@ namespace Commerce.Tests
       Assert.False(provider.VisitorCancelOrder(new VisitorCancelOrderRequest("o9", "ann", "storefront")).Success);
       ((LoyaltyProgramServiceProvider)Factory.CreateObject("loyaltyProgramServiceProvider", true)).JoinLoyaltyProgram(new JoinLoyaltyProgramRequest("ann", "storefront", "gold"));
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Visitor Order Cancel", "Loyalty Program Joined" }, events.Select(e => e.Name));
       Assert.Equal(12m, events[0].CustomValues["Total"]);
       Assert.Equal("card-ann", events[1].CustomValues["CardNumber"]);

@@ -3,9 +3,6 @@ namespace Commerce.Tests
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using Sitecore.Analytics;
-  using Sitecore.Analytics.Model;
-  using Sitecore.Analytics.Tracking;
   using Sitecore.Commerce.Entities.Carts;
   using Sitecore.Commerce.Entities.WishLists;
   using Sitecore.Commerce.Pipelines;
@@ -23,11 +20,6 @@ namespace Commerce.Tests
 
       ExternalWishLists.Store.Clear();
       return (WishListServiceProvider)Factory.CreateObject("wishListServiceProvider", true);
-    }
-
-    private static List<PageEventData> Events()
-    {
-      return ((PageContext)Tracker.Current.CurrentPage).PageEvents;
     }
 
     private static WishListLine Line(string productId, decimal quantity)
@@ -48,7 +40,7 @@ namespace Commerce.Tests
       provider.UpdateWishListLines(new UpdateWishListLinesRequest(wishList, new[] { changed }));
       provider.RemoveWishListLines(new RemoveWishListLinesRequest(wishList, new[] { wishList.Lines[0].ExternalId }));
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Wish List Created", "Lines Added To Wish List", "Lines Updated On Wish List", "Lines Removed From Wish List" }, events.Select(e => e.Name));
       Assert.Equal("birthday", events[0].CustomValues["Name"]);
       Assert.Equal(new[] { "p1", "p2" }, ((IEnumerable<IDictionary<string, object>>)events[1].CustomValues["WishListLines"]).Select(l => l["Product"]));
@@ -69,15 +61,13 @@ namespace Commerce.Tests
       provider.DeleteWishList(new DeleteWishListRequest(wishList));
       Assert.Null(provider.CreateWishList(new CreateWishListRequest("ann", "fail", "storefront")).WishList);
 
-      var events = Events();
+      var events = Host.PageEvents();
       Assert.Equal(new[] { "Wish List Printed", "Wish Lists Emailed", "Wish List Deleted" }, events.Select(e => e.Name));
       Assert.Equal("w1", events[0].CustomValues["ExternalId"]);
       Assert.Equal(new[] { "w1", "w2" }, ((IEnumerable<IDictionary<string, object>>)events[1].CustomValues["WishLists"]).Select(l => l["ExternalId"]));
       Assert.Equal("w1", events[2].CustomValues["ExternalId"]);
 
-      var args = new Sitecore.Analytics.XConnect.DataAccess.Pipelines.ConvertToXConnectEventPipeline.ConvertToXConnectEventArgs(events[2]);
-      Sitecore.Pipelines.CorePipeline.Run("convertToXConnectEvent", args);
-      var deleted = Assert.IsType<Sitecore.Commerce.CustomModels.PageEvents.WishListDeletedPageEvent>(args.Result);
+      var deleted = Assert.IsType<Sitecore.Commerce.CustomModels.PageEvents.WishListDeletedPageEvent>(Host.ConvertToXConnect(events[2]));
       Assert.Equal("w1", deleted.ExternalId);
       Assert.Empty(provider.GetWishLists(new GetWishListsRequest("ann", "storefront")).SystemMessages);
     }
