@@ -232,5 +232,22 @@ namespace Commerce.Tests
       Assert.Equal(new[] { "p1", "p2", "p3" }, saved.Lines.Select(l => l.Product.ProductId));
       Assert.Equal(new[] { "0", "1", "2" }, saved.Lines.Select(l => l.ExternalCartLineId));
     }
+
+    [Fact]
+    public void PageEventBlanksOnlyItsOwnCopyOfTheCart()
+    {
+      var provider = Provider();
+      var cart = provider.AddParties(new AddPartiesRequest(NewCart(provider, "lea"), new[] { new Party { FirstName = "Lea", LastName = "Moe", Address1 = "2 Elm St", City = "Tromso", Email = "lea@example.net" } })).Cart;
+
+      cart = provider.AddCartLines(new AddCartLinesRequest(cart, new[] { Line("p1", 3) })).Cart;
+      Assert.Equal("Lea", cart.Parties.Single().FirstName);
+      var saved = provider.LoadCart(new LoadCartRequest("storefront", cart.ExternalId, "lea")).Cart;
+      Assert.Equal(new[] { "Lea", "2 Elm St", "lea@example.net" }, new[] { saved.Parties.Single().FirstName, saved.Parties.Single().Address1, saved.Parties.Single().Email });
+
+      var registered = (Cart)Host.PageEvents().Last().CustomValues["Cart"];
+      Assert.Equal(string.Empty, registered.Parties.Single().FirstName);
+      cart.Lines[0].Quantity = 4;
+      Assert.Equal(3m, registered.Lines.Single().Quantity);
+    }
   }
 }
