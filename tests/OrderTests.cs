@@ -10,6 +10,7 @@ namespace Commerce.Tests
   using Sitecore.Commerce.Entities.Orders;
   using Sitecore.Commerce.Entities.Prices;
   using Sitecore.Commerce.Pipelines;
+  using Sitecore.Commerce.Services.Customers;
   using Sitecore.Commerce.Services.LoyaltyPrograms;
   using Sitecore.Commerce.Services.Orders;
   using Sitecore.Configuration;
@@ -51,6 +52,27 @@ namespace Commerce.Tests
       Assert.Equal("p1", submittedOutcome.Order.CartLines.Single().Product.ProductId);
 
       Assert.IsType<Sitecore.Commerce.CustomModels.Goals.VisitorOrderCreatedGoal>(Host.ConvertToXConnect(events[0]));
+    }
+
+    [Fact]
+    public void SubmittedOrderOfAUserRegistersTheUsersNameAndKeepsItsParties()
+    {
+      var provider = Provider();
+      var customers = (CustomerServiceProvider)Factory.CreateObject("customerServiceProvider", true);
+      var name = "milo" + System.Guid.NewGuid().ToString("N");
+      var create = new CreateUserRequest(name, "secret", "milo@example.org", "storefront");
+      create.Properties["UserId"] = "ext-" + name;
+      customers.CreateUser(create);
+      var cart = new Cart { ExternalId = "c3", ShopName = "storefront", UserId = "ext-" + name, Total = new Total { Amount = 5m } };
+      cart.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1" }, Quantity = 2 });
+      cart.Parties.Add(new Sitecore.Commerce.Entities.Party { FirstName = "Milo", City = "Oslo" });
+
+      var order = provider.SubmitVisitorOrder(new SubmitVisitorOrderRequest(cart)).Order;
+
+      Assert.Equal("CommerceUsers\\" + name, Host.PageEvents().Single(e => e.Name == "Visitor Order Created").CustomValues["UserName"]);
+      Assert.Equal("Oslo", order.Parties.Single().City);
+      Assert.Equal("Milo", provider.GetVisitorOrder(new GetVisitorOrderRequest(order.OrderID, name, "storefront")).Order.Parties.Single().FirstName);
+      Assert.False(customers.GetUser(new GetUserRequest { ExternalId = "ext-none" }).Success);
     }
 
     [Fact]
