@@ -82,11 +82,16 @@ namespace Commerce.Tests
       var order = new Order { OrderID = "o1", ExternalId = "o1", ShopName = "storefront", CustomerId = "ann", Total = new Total { Amount = 3m } };
       order.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1" }, Quantity = 2 });
       order.Lines.Add(new CartLine { ExternalCartLineId = "1", Product = new CartProduct { ProductId = "p2" }, Quantity = 1 });
+      order.Parties.Add(new Sitecore.Commerce.Entities.Party { ExternalId = "pt-milo", FirstName = "Milo", City = "Oslo" });
+      order.Shipping.Add(new ShippingInfo { ExternalId = "s1", PartyID = "pt-milo", ShippingMethodID = "sh-1", LineIDs = { "0", "1" } });
       ExternalOrders.Store["o1"] = order;
 
       var cart = provider.Reorder(new ReorderRequest("ann", "o1", new[] { "1" })).Cart;
 
       Assert.Equal(new[] { "p2" }, cart.Lines.Select(l => l.Product.ProductId));
+      Assert.Equal("Oslo", cart.Parties.Single().City);
+      var shipping = cart.Shipping.Single();
+      Assert.Equal(new[] { "sh-1", cart.Parties[0].ExternalId, cart.Lines[0].ExternalCartLineId }, new[] { shipping.ShippingMethodID, shipping.PartyID, shipping.LineIDs.Single() });
       Assert.Equal("Reorder Requested", Host.PageEvents().Last().Name);
       Assert.False(provider.Reorder(new ReorderRequest("ann", "o1", new[] { "9" })).Success);
     }
