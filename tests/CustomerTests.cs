@@ -84,14 +84,16 @@ namespace Commerce.Tests
     }
 
     [Fact]
-    public void RemovedCustomersAreTakenFromTheStoredUser()
+    public void CustomersAreAddedToAndRemovedFromTheStoredUser()
     {
       var provider = Provider();
       var user = provider.CreateUser(new CreateUserRequest(NewName("ann"), "secret", "ann@example.org", "storefront")).CommerceUser;
-      user.Customers = new List<string> { "c1", "c2" };
+      var repository = (Sitecore.Commerce.Data.Customers.IUserRepository)Sitecore.Configuration.Factory.CreateObject("userRepository", true);
+
+      Assert.Equal(new[] { "c1", "c2" }, provider.AddCustomers(new AddCustomersRequest(user, new List<string> { "c1", "c2", "C1" })).CustomerIds);
+      Assert.Equal(new[] { "c1", "c2" }, repository.Get(user.UserName).Customers);
 
       Assert.Equal(new[] { "c2" }, provider.RemoveCustomers(new RemoveCustomersRequest(user, new List<string> { "C1" })).CustomerIds);
-      var repository = (Sitecore.Commerce.Data.Customers.IUserRepository)Sitecore.Configuration.Factory.CreateObject("userRepository", true);
       Assert.Equal(new[] { "c2" }, repository.Get(user.UserName).Customers);
     }
     [Fact]
