@@ -56,6 +56,7 @@ namespace Commerce.Tests
 
       var refused = provider.AddCartLines(new AddCartLinesRequest(cart, new[] { Line("p1", 1) }));
       Assert.False(refused.Success);
+      Assert.DoesNotContain(Host.PageEvents(), e => e.Name == "Lines Added To Cart");
       Assert.Empty(provider.LoadCart(new LoadCartRequest("storefront", cart.ExternalId, "ann")).Cart.Lines);
 
       cart = provider.UnlockCart(new UnlockCartRequest(cart)).Cart;

@@ -1,6 +1,6 @@
 /*
  * Gives the base page-event trigger its analytics data, a CartAnalyticsData instance built by the
- * initializer factory.
+ * initializer factory. A failed cart call registers no page event.
  */
 using Sitecore.Commerce.AnalyticsData;
 using Sitecore.Commerce.Pipelines.Common;
@@ -9,6 +9,16 @@ namespace Sitecore.Commerce.Pipelines.Carts.Common
 {
     public class TriggerCartPageEvent : TriggerPageEvent
     {
+        public override void Process(ServicePipelineArgs args)
+        {
+            if (!args.Result.Success)
+            {
+                return;
+            }
+
+            base.Process(args);
+        }
+
         protected override BaseAnalyticsData GetAnalyticsData()
         {
             return AnalyticsDataInitializerFactory.Create<CartAnalyticsData>();
