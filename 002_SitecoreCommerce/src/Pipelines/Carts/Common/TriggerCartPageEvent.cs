@@ -9,14 +9,9 @@ namespace Sitecore.Commerce.Pipelines.Carts.Common
 {
     public class TriggerCartPageEvent : TriggerPageEvent
     {
-        public override void Process(ServicePipelineArgs args)
+        public override bool ShouldRegisterEvent(ServicePipelineArgs args)
         {
-            if (!args.Result.Success)
-            {
-                return;
-            }
-
-            base.Process(args);
+            return args.Result.Success;
         }
 
         protected override BaseAnalyticsData GetAnalyticsData()
