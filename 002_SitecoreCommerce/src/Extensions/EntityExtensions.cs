@@ -34,6 +34,8 @@ namespace Sitecore.Commerce
             foreach (var property in copy.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0))
             {
                 var value = CopyValue(property.GetValue(entity));
+                // A clone already holds the values that need no copy, and a setter may refuse one
+                // (Price.Conditions refuses null), so only a changed value is set.
                 if (!Equals(value, property.GetValue(copy)))
                 {
                     property.SetValue(copy, value);

@@ -28,18 +28,18 @@ namespace Sitecore.Commerce.Pipelines.Customers
 
             var request = (AddCustomersRequest)args.Request;
             var result = (AddCustomersResult)args.Result;
-            var currentUserParties = request.CommerceUser.Customers.ToList();
+            var customerIds = request.CommerceUser.Customers.ToList();
 
             foreach (string customerId in request.CustomerIds)
             {
-                if (!currentUserParties.Contains(customerId, System.StringComparer.OrdinalIgnoreCase))
+                if (!customerIds.Contains(customerId, System.StringComparer.OrdinalIgnoreCase))
                 {
-                    currentUserParties.Add(customerId);
+                    customerIds.Add(customerId);
                 }
             }
 
-            request.CommerceUser.Customers = currentUserParties;
-            result.CustomerIds = currentUserParties;
+            request.CommerceUser.Customers = customerIds;
+            result.CustomerIds = customerIds;
             UserRepository.Update(request.CommerceUser);
         }
     }
