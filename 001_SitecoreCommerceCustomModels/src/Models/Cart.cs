@@ -128,13 +128,14 @@ namespace Sitecore.Commerce.CustomModels.Models
         public override void RemoveAllProperties()
         {
             // Base entity properties go first, then each of the five lists is handed to
-            // RemoveCollectionProperties.
+            // RemoveCollectionProperties, and Total to RemoveAllPropertiesFromEntity.
             base.RemoveAllProperties();
             this.RemoveCollectionProperties(CartLines);
             this.RemoveCollectionProperties(Adjustments);
             this.RemoveCollectionProperties(Parties);
             this.RemoveCollectionProperties(Shipping);
             this.RemoveCollectionProperties(Payment);
+            this.RemoveAllPropertiesFromEntity(Total);
         }
 
         /// <summary>
