@@ -78,11 +78,12 @@ namespace Sitecore.Commerce.CustomModels.Models
         public override void RemoveAllProperties()
         {
             // Base properties first, then Total and Product through RemoveAllPropertiesFromEntity,
-            // then Adjustments through RemoveCollectionProperties.
+            // then Adjustments and SubLines through RemoveCollectionProperties.
             base.RemoveAllProperties();
             this.RemoveAllPropertiesFromEntity(Total);
             this.RemoveAllPropertiesFromEntity(Product);
             this.RemoveCollectionProperties(Adjustments);
+            this.RemoveCollectionProperties(SubLines);
         }
     }
 }
