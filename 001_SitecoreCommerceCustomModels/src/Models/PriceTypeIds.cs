@@ -63,7 +63,7 @@ namespace Sitecore.Commerce.CustomModels.Models
         return true;
       }
 
-      return first.Equals(second);
+      return !ReferenceEquals(first, null) && first.Equals(second);
     }
 
     public static bool operator !=(PriceTypeIds first, PriceTypeIds second)
