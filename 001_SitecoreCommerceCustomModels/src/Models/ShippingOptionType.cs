@@ -49,13 +49,14 @@ namespace Sitecore.Commerce.CustomModels.Models
 
     public static bool operator ==(ShippingOptionType first, ShippingOptionType second)
     {
-      // Same instance or both null returns true at once; otherwise the base Equals decides.
+      // Same instance or both null returns true at once; a null first returns false; otherwise the
+      // base Equals decides.
       if (object.ReferenceEquals(first, second))
       {
         return true;
       }
 
-      return first.Equals(second);
+      return !object.ReferenceEquals(first, null) && first.Equals(second);
     }
 
     public static bool operator !=(ShippingOptionType first, ShippingOptionType second)
