@@ -55,14 +55,14 @@ namespace Sitecore.Commerce.CustomModels.Models
 
     public static bool operator ==(TransactionType first, TransactionType second)
     {
-      // True for the same instance, or when both sides are null; otherwise the first operand's
-      // Equals decides.
+      // True for the same instance, or when both sides are null; otherwise false when only the
+      // first operand is null, else the first operand's Equals decides.
       if (ReferenceEquals(first, second))
       {
         return true;
       }
 
-      return first.Equals(second);
+      return !ReferenceEquals(first, null) && first.Equals(second);
     }
 
     public static bool operator !=(TransactionType first, TransactionType second)
