@@ -140,7 +140,10 @@ namespace Sitecore.Commerce.CustomModels.PageEvents
                 var gDPRStringListInfo = contact.GetFacet<GDPRStringList>("GDPRConnectStringListInfo");
                 // The value found under the key overwrites CustomerId outright; nothing of the
                 // previous value is kept or merged.
-                this.CustomerId = gDPRStringListInfo.GetValue(id);
+                if (gDPRStringListInfo != null)
+                {
+                    this.CustomerId = gDPRStringListInfo.GetValue(id);
+                }
             }
 
             // Order is optional here. When present it is an Order, which derives from Cart, so the
