@@ -122,9 +122,9 @@ namespace Sitecore.Commerce.AnalyticsData
       this.ProductName = cartLineCustomValue["ProductName"] as string;
 
       var quantityValue = cartLineCustomValue["Quantity"];
-      // Quantity is taken from the _v member of the stored value and cast to int before it is
+      // Quantity is taken from the _v member of the stored value and cast to decimal before it is
       // assigned to the decimal property.
-      this.Quantity = (int)quantityValue._v;
+      this.Quantity = (decimal)quantityValue._v;
       var serializedCartLine = cartLineCustomValue["CartLine"];
 
       // The stored CartLine entry is turned into text and parsed as JSON into a new CartLine.
