@@ -72,6 +72,7 @@ namespace Sitecore.Commerce.AnalyticsData
             }
 
             this.ExternalId = payment.ExternalId;
+            this.OrderId = result.Order.OrderID;
             this.Order = result.Order;
             this.CustomerId = result.Order.CustomerId;
             this.ShopName = result.Order.ShopName;
