@@ -76,13 +76,13 @@ namespace Sitecore.Commerce.AnalyticsData
             customValues.Add("WishListLines", this.ReturnWishListLinesCustomValues());
             // WishList is replaced by ToBaseType<WishList>(), so both the sensitive data steps and
             // the stored WishList entry use that result.
-            this.WishList = this.WishList.ToBaseType<WishList>();
+            this.WishList = this.WishList?.ToBaseType<WishList>();
 
             if (!IsAnonymousUser)
             {
                 using (var gdpr = new GDPRUtility())
                 {
-                    this.WishList.MoveSensitiveDataToContactFacet(gdpr);
+                    this.WishList?.MoveSensitiveDataToContactFacet(gdpr);
 
                     // The facet Guid is created from the UserId copied in Initialize, and UserId
                     // is then blanked, so only the Guid identifies the user.
@@ -95,14 +95,17 @@ namespace Sitecore.Commerce.AnalyticsData
             }
             else
             {
-                this.WishList.RemoveSensitiveData();
+                this.WishList?.RemoveSensitiveData();
                 this.UserId = string.Empty;
             }
 
             // UserId is an empty string in both branches; the key is still written because
             // Deserialize reads it as mandatory.
             customValues.Add("UserId", this.UserId);
-            this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+            if (this.WishList != null)
+            {
+                this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+            }
         }
 
         /// <summary>Initializes the instance members from deserialized custom values dictionary.</summary>
@@ -118,7 +121,7 @@ namespace Sitecore.Commerce.AnalyticsData
             // The as cast expects the List<Dictionary<string, object>> that
             // ReturnWishListLinesCustomValues builds; a value of any other type casts to null.
             var wishListLines = customValues["WishListLines"] as List<Dictionary<string, object>>;
-            foreach (var dictionary in wishListLines)
+            foreach (var dictionary in wishListLines ?? new List<Dictionary<string, object>>())
             {
                 // Line objects come from the same factory call as in InitializeWishListLineData,
                 // so both paths create line data the same way.
@@ -136,7 +139,7 @@ namespace Sitecore.Commerce.AnalyticsData
         {
             // With no lines the method returns null instead of an empty list, so the WishListLines
             // key then holds null.
-            if (!this.WishListLines.Any())
+            if (this.WishListLines == null || !this.WishListLines.Any())
             {
                 return null;
             }
