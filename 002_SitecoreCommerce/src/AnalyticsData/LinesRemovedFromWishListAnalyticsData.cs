@@ -104,14 +104,14 @@ namespace Sitecore.Commerce.AnalyticsData
 
             // The wish list is swapped for its ToBaseType result first, so the move or removal
             // below acts on the same object that AddEntityToEventDictionary stores.
-            this.WishList = this.WishList.ToBaseType<WishList>();
+            this.WishList = this.WishList?.ToBaseType<WishList>();
             // For a known visitor, the user id is exchanged for the Guid key that AddGDPRString
             // returns. Only that key goes into the event, under UserIdFacet.
             if (!this.IsAnonymousUser)
             {
                 using (var gdprUtility = new Utils.GDPRUtility())
                 {
-                    this.WishList.MoveSensitiveDataToContactFacet(gdprUtility);
+                    this.WishList?.MoveSensitiveDataToContactFacet(gdprUtility);
                     this.UserIdFacet = gdprUtility.AddGDPRString(this.UserId);
                     this.UserId = string.Empty;
                     customValues.Add("UserIdFacet", this.UserIdFacet);
@@ -121,14 +121,17 @@ namespace Sitecore.Commerce.AnalyticsData
             }
             else
             {
-                this.WishList.RemoveSensitiveData();
+                this.WishList?.RemoveSensitiveData();
                 this.UserId = string.Empty;
             }
 
             // UserId is set to an empty string on both branches, so the stored UserId value is
             // always empty, and Deserialize reads it back that way.
             customValues.Add("UserId", this.UserId);
-            this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+            if (this.WishList != null)
+            {
+                this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+            }
         }
 
         /// <summary>
@@ -148,7 +151,7 @@ namespace Sitecore.Commerce.AnalyticsData
             // The as cast relies on the stored value being a List of Dictionary, as
             // ReturnWishListLinesCustomValues builds it. Each entry is rebuilt through the factory
             // and its own Deserialize.
-            foreach (Dictionary<string, object> dict in customValues["WishListLines"] as List<Dictionary<string, object>>)
+            foreach (Dictionary<string, object> dict in (customValues["WishListLines"] as List<Dictionary<string, object>>) ?? new List<Dictionary<string, object>>())
             {
                 var wishListLine = AnalyticsDataInitializerFactory.Create<WishListLineAnalyticsData>();
                 wishListLine.Deserialize(dict);
@@ -166,7 +169,7 @@ namespace Sitecore.Commerce.AnalyticsData
         {
             // Returns null rather than an empty list when there are no lines. For two lines it
             // returns a list of two dictionaries, each filled by that line's Serialize.
-            if (this.WishListLines.Any())
+            if (this.WishListLines != null && this.WishListLines.Any())
             {
                 var result = new List<Dictionary<string, object>>();
 
