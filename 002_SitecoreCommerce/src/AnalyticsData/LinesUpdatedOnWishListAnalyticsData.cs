@@ -103,14 +103,14 @@ namespace Sitecore.Commerce.AnalyticsData
 
             // The wish list is replaced by its ToBaseType result before sensitive data is handled,
             // so the object stored at the end is the one that was cleaned.
-            this.WishList = this.WishList.ToBaseType<WishList>();
+            this.WishList = this.WishList?.ToBaseType<WishList>();
             // For a known visitor, the Guid key that the GDPRUtility returns for the user id is
             // kept under UserIdFacet, in place of the id itself.
             if (!this.IsAnonymousUser)
             {
                 using (var gdprUtility = new Utils.GDPRUtility())
                 {
-                    this.WishList.MoveSensitiveDataToContactFacet(gdprUtility);
+                    this.WishList?.MoveSensitiveDataToContactFacet(gdprUtility);
                     this.UserIdFacet = gdprUtility.AddGDPRString(this.UserId);
                     this.UserId = string.Empty;
                     customValues.Add("UserIdFacet", this.UserIdFacet);
@@ -120,14 +120,17 @@ namespace Sitecore.Commerce.AnalyticsData
             }
             else
             {
-                this.WishList.RemoveSensitiveData();
+                this.WishList?.RemoveSensitiveData();
                 this.UserId = string.Empty;
             }
 
             // Both branches have cleared UserId by now, so an empty string is what gets stored
             // here.
             customValues.Add("UserId", this.UserId);
-            this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+            if (this.WishList != null)
+            {
+                this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+            }
         }
 
         /// <summary>
@@ -146,7 +149,7 @@ namespace Sitecore.Commerce.AnalyticsData
             this.WishListLines = new List<WishListLineAnalyticsData>();
             // Each stored dictionary becomes a factory-created WishListLineAnalyticsData through
             // its own Deserialize. The as cast expects exactly a List of Dictionary.
-            foreach (Dictionary<string, object> dict in customValues["WishListLines"] as List<Dictionary<string, object>>)
+            foreach (Dictionary<string, object> dict in (customValues["WishListLines"] as List<Dictionary<string, object>>) ?? new List<Dictionary<string, object>>())
             {
                 var wishListLine = AnalyticsDataInitializerFactory.Create<WishListLineAnalyticsData>();
                 wishListLine.Deserialize(dict);
@@ -164,7 +167,7 @@ namespace Sitecore.Commerce.AnalyticsData
         {
             // An empty line list serializes as null. Three lines serialize as a list of three
             // dictionaries.
-            if (this.WishListLines.Any())
+            if (this.WishListLines != null && this.WishListLines.Any())
             {
                 var result = new List<Dictionary<string, object>>();
 
