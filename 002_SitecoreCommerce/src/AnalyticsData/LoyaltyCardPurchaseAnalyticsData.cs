@@ -84,6 +84,7 @@ namespace Sitecore.Commerce.AnalyticsData
             {
                 this.ExternalId = payment.ExternalId;
                 this.Order = result.Order;
+                this.OrderId = result.Order.OrderID;
                 this.CustomerId = result.Order.CustomerId;
                 this.ShopName = result.Order.ShopName;
                 this.Total = result.Order.Total;
