@@ -215,7 +215,6 @@ namespace Sitecore.Commerce.AnalyticsData
                 // Nothing is assigned when the lookup fails.
                 if (getUserResult.Success)
                 {
-                    this.SitecoreUserName = getUserResult.CommerceUser.UserName;
                     this.SitecoreCustomerName = getUserResult.CommerceUser.UserName;
                 }
             }
