@@ -36,7 +36,6 @@ namespace Sitecore.Commerce.AnalyticsData
             // GetRequestFromArgs asserts the request type, so the fields below are read only from
             // an OrderStatusChangedRequest.
             OrderStatusChangedRequest request = this.GetRequestFromArgs();
-            args.Result.Success = true;
             this.OrderId = request.OrderId;
             this.OrderStatus = request.OrderStatus;
         }
