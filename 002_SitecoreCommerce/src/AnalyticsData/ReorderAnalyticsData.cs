@@ -83,8 +83,8 @@ namespace Sitecore.Commerce.AnalyticsData
     public override void Deserialize(IDictionary<string, object> customValues)
     {
       ShopName = GetMandatoryCustomValueAsObject<string>("ShopName", customValues);
-      SourceOrder = GetMandatoryCustomValueAsObject<Order>("SourceOrder", customValues);
-      ResultCart = GetMandatoryCustomValueAsObject<Cart>("ResultCart", customValues);
+      SourceOrder = GetMandatoryCustomValueAsObject<Order>("Order", customValues);
+      ResultCart = GetMandatoryCustomValueAsObject<Cart>("Cart", customValues);
       OrderLinesReordered = GetMandatoryCustomValueAsObject<List<string>>("ReorderedLineExternalIds", customValues);
       ItemsReorderedCount = GetMandatoryCustomValueAsInt32("ItemsReorderedCount", customValues);
 
