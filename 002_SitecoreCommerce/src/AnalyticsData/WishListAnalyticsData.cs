@@ -79,7 +79,7 @@ namespace Sitecore.Commerce.AnalyticsData
     {
       ExternalId = GetMandatoryCustomValueAsObject<string>("ExternalId", customValues);
       UserId = GetMandatoryCustomValueAsObject<string>("UserId", customValues);
-      UserIdFacet = GetMandatoryCustomValueAsObject<System.Guid>("UserIdFacet", customValues);
+      UserIdFacet = GetOptionalCustomValueAsObject<System.Guid>("UserIdFacet", customValues);
       WishListName = GetMandatoryCustomValueAsObject<string>("Name", customValues);
       ShopName = GetMandatoryCustomValueAsObject<string>("ShopName", customValues);
       WishList = GetOptionalCustomValueAsObject<WishList>("WishList", customValues);
