@@ -48,7 +48,7 @@ namespace Sitecore.Commerce.AnalyticsData
       // WishListName is stored under the key Name, which Deserialize reads back into WishListName.
       customValues.Add("Name", WishListName);
       customValues.Add("ShopName", ShopName);
-      WishList = WishList.ToBaseType<WishList>();
+      WishList = WishList?.ToBaseType<WishList>();
 
       if (!this.IsAnonymousUser)
       {
@@ -59,7 +59,7 @@ namespace Sitecore.Commerce.AnalyticsData
           this.UserIdFacet = gdprUtility.AddGDPRString(this.UserId);
           this.UserId = string.Empty;
           customValues.Add("UserIdFacet", (object) this.UserIdFacet);
-          this.WishList.MoveSensitiveDataToContactFacet(gdprUtility);
+          this.WishList?.MoveSensitiveDataToContactFacet(gdprUtility);
           gdprUtility.Submit();
         }
       }
@@ -67,12 +67,15 @@ namespace Sitecore.Commerce.AnalyticsData
       else
       {
         this.UserId = string.Empty;
-        this.WishList.RemoveSensitiveData();
+        this.WishList?.RemoveSensitiveData();
       }
 
       // Always an empty string by this point, since both branches cleared UserId.
       customValues.Add("UserId", this.UserId);
-      this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+      if (this.WishList != null)
+      {
+        this.AddEntityToEventDictionary(this.WishList, customValues, "WishList");
+      }
     }
 
     public override void Deserialize(IDictionary<string, object> customValues)
