@@ -40,7 +40,7 @@ namespace Sitecore.Commerce.AnalyticsData
       // Expects the shape written by Serialize, a list of per-list dictionaries, and passes each
       // one to a fresh child created by the factory.
       var wishListsValue = customValues["WishLists"] as List<Dictionary<string, object>>;
-      foreach (var item in wishListsValue)
+      foreach (var item in wishListsValue ?? new List<Dictionary<string, object>>())
       {
         var wishList = AnalyticsDataInitializerFactory.Create<WishListAnalyticsData>();
         wishList.Deserialize(item);
