@@ -54,7 +54,7 @@ namespace Sitecore.Commerce.CustomModels.Goals.Converters
       var tempTotal = pageEventData.CustomValues["Total"] as Total;
       var total = JsonConvert.SerializeObject(tempTotal);
       @event.Total = JsonConvert.DeserializeObject<CustomTotal>(total);
-      @event.IsOfflineOrder = pageEventData.CustomValues["Total"] as bool?;
+      @event.IsOfflineOrder = pageEventData.CustomValues["IsOfflineOrder"] as bool?;
       if (pageEventData.CustomValues.ContainsKey("Order"))
       {
         // This is a direct cast, so an Order value of another type throws InvalidCastException,
