@@ -47,11 +47,10 @@ namespace Sitecore.Commerce.Data.Customers
     [Obsolete("Use the constructor that requires no domain to be provided.")]
     public SitecoreMembershipCustomerRepository([NotNull] IEntityFactory entityFactory, [NotNull] string customerSerializationProperty, [NotNull] string partySerializationProperty, [NotNull] string domain, [NotNull] string role)
     {
-      // Only the entity factory, the customer property name, the domain and the role are checked
+      // Only the entity factory, the customer property name and the role are checked
       // here; the party property name is stored without any check.
       Assert.ArgumentNotNull(entityFactory, nameof(entityFactory));
       Assert.ArgumentNotNullOrEmpty(customerSerializationProperty, "serializationProperty");
-      Assert.ArgumentNotNullOrEmpty(domain, nameof(domain));
       Assert.ArgumentNotNullOrEmpty(role, nameof(role));
 
       this.EntityFactory = entityFactory;
@@ -170,7 +169,7 @@ namespace Sitecore.Commerce.Data.Customers
       // match is then re-read through Get, which checks existence again and deserializes its
       // profile, so the cost grows with the total number of users.
       IEnumerable<CommerceCustomer> commerceCustomers = users.Cast<MembershipUser>().Where(membershipUser => membershipUser.UserName.StartsWith(domain, StringComparison.OrdinalIgnoreCase)).Select(commerceCustomer => this.Get(commerceCustomer.UserName)).ToList();
-      commerceCustomers = commerceCustomers.Where(commerceCustomer => commerceCustomers != null).ToList();
+      commerceCustomers = commerceCustomers.Where(commerceCustomer => commerceCustomer != null).ToList();
       return commerceCustomers;
     }
 
@@ -190,7 +189,7 @@ namespace Sitecore.Commerce.Data.Customers
 
       // Once the account exists, UpdateExistingUser does the rest of the work: it sets approval,
       // writes the JSON, adds the default role and saves the profile.
-      User user = this.DecorateUser(User.Create(fullName, "A"));
+      User user = this.DecorateUser(User.Create(fullName, Guid.NewGuid().ToString()));
       this.UpdateExistingUser(user, entity);
     }
 
@@ -260,7 +259,7 @@ namespace Sitecore.Commerce.Data.Customers
         // Since we have stored the domain and username together in the DB, we need to return username based on ToString()
         var domain = this.GetDomain();
         customers = users.Cast<MembershipUser>().Where(membershipUser => membershipUser.UserName.StartsWith(domain, StringComparison.OrdinalIgnoreCase)).Select(commerceCustomer => this.Get(commerceCustomer.UserName)).ToList();
-        customers = customers.Where(commerceCustomer => customers != null).ToList();
+        customers = customers.Where(commerceCustomer => commerceCustomer != null).ToList();
        }
 
       // ExternalIDs must not be null. A customer is kept when any listed ID matches its ExternalId
@@ -517,10 +516,10 @@ namespace Sitecore.Commerce.Data.Customers
     /// <returns>The full name</returns>
     protected virtual string GetCustomerFullName(string userName)
     {
-      // The check only tests whether the name starts with the domain text, ignoring case. It does
-      // not look for the backslash separator.
+      // The check tests whether the name starts with the domain text and the backslash separator,
+      // ignoring case.
       string domain = this.GetDomain();
-      if (!userName.StartsWith(domain, StringComparison.OrdinalIgnoreCase))
+      if (!userName.StartsWith(domain + "\\", StringComparison.OrdinalIgnoreCase))
       {
         // Invariant culture keeps the joined name identical under every thread culture.
         userName = string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", domain, userName);
