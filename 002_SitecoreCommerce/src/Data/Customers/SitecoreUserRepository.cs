@@ -282,10 +282,10 @@ namespace Sitecore.Commerce.Data.Customers
         protected virtual string GetUserFullName(string userName)
         {
             var domain = this.GetDomain();
-            // The prefix test ignores case, so a name already starting with the domain text is
-            // kept as is. With domain CommerceUsers, "shopper1" becomes "CommerceUsers\shopper1"
+            // The prefix test ignores case, so a name already starting with the domain text and a
+            // backslash is kept as is. With domain CommerceUsers, "shopper1" becomes "CommerceUsers\shopper1"
             // and "commerceusers\shopper1" stays unchanged.
-            if (!userName.StartsWith(domain, StringComparison.OrdinalIgnoreCase))
+            if (!userName.StartsWith(domain + "\\", StringComparison.OrdinalIgnoreCase))
             {
                 userName = string.Format(CultureInfo.InvariantCulture, "{0}\\{1}", domain, userName);
             }
