@@ -181,7 +181,7 @@ namespace Sitecore.Commerce.Entities
             // The values are concatenated in the order written here, so changing any of them
             // changes the hash input; for example FirstName "A" and LastName "B" begin the input
             // as "AB".
-            string databaseValue = this.FirstName + this.LastName + this.Email + this.City + this.Address1 + this.Address2 + this.ZipPostalCode + this.City + this.State + this.Country + this.PhoneNumber;
+            string databaseValue = this.FirstName + this.LastName + this.Email + this.Company + this.Address1 + this.Address2 + this.ZipPostalCode + this.City + this.State + this.Country + this.PhoneNumber;
             var generator = new MD5Generator();
             var hashValue = generator.ComputeHash(databaseValue);
 
