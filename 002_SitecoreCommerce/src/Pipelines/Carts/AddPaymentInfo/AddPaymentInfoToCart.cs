@@ -61,13 +61,14 @@ namespace Sitecore.Commerce.Pipelines.Carts.AddPaymentInfo
             foreach (var payment in request.Payments)
             {
                 // The first payment with an unknown party adds a translated message naming that
-                // PartyID, aborts the pipeline and ends the loop without changing Result.Success.
+                // PartyID, sets Result.Success to false, aborts the pipeline and ends the loop.
                 // Earlier payments in the batch may already have been given ids.
                 if (!ValidatePayment(request.Cart, payment))
                 {
                     var systemMessage = (SystemMessage)entityFactory.Create("SystemMessage");
                     systemMessage.Message = Translate.Text("The given payment information party reference does not exist: {0}", payment.PartyID);
                     result.SystemMessages.Add(systemMessage);
+                    result.Success = false;
                     args.AbortPipeline();
                     invalidPartyId = true;
                     break;
@@ -107,7 +108,7 @@ namespace Sitecore.Commerce.Pipelines.Carts.AddPaymentInfo
             // A payment with a blank PartyID always passes. Otherwise some cart party must have a
             // non-blank ExternalId equal to it, ignoring case, so "ab" matches "AB".
             return string.IsNullOrWhiteSpace(payment.PartyID)
-                || cart.Parties.FirstOrDefault(p => !string.IsNullOrWhiteSpace(p.ExternalId) && p.ExternalId.Equals(payment.PartyID, System.StringComparison.OrdinalIgnoreCase)) != null;
+                || (cart.Parties != null && cart.Parties.FirstOrDefault(p => !string.IsNullOrWhiteSpace(p.ExternalId) && p.ExternalId.Equals(payment.PartyID, System.StringComparison.OrdinalIgnoreCase)) != null);
         }
     }
 }
