@@ -61,13 +61,14 @@ namespace Sitecore.Commerce.Pipelines.Carts.AddShippingInfo
             foreach (var shipping in request.ShippingInfo)
             {
                 // At the first invalid entry the loop stops, a translated message names its
-                // PartyID, and the pipeline aborts. Result.Success is left as it is. Entries
+                // PartyID, and the pipeline aborts. Result.Success is set to false. Entries
                 // before it may already carry new ExternalIds.
                 if (!ValidateShipping(request.Cart, shipping))
                 {
                     var systemMessage = (SystemMessage)entityFactory.Create("SystemMessage");
                     systemMessage.Message = Translate.Text("The given shipping information party reference does not exist: {0}", shipping.PartyID);
                     result.SystemMessages.Add(systemMessage);
+                    result.Success = false;
                     args.AbortPipeline();
                     invalidPartyId = true;
                     break;
@@ -108,7 +109,7 @@ namespace Sitecore.Commerce.Pipelines.Carts.AddShippingInfo
             // ExternalId of a cart party. Example: PartyID "p1" matches a party whose ExternalId
             // is "P1".
             return string.IsNullOrWhiteSpace(shipping.PartyID)
-                || cart.Parties.FirstOrDefault(p => !string.IsNullOrWhiteSpace(p.ExternalId) && p.ExternalId.Equals(shipping.PartyID, System.StringComparison.OrdinalIgnoreCase)) != null;
+                || (cart.Parties != null && cart.Parties.FirstOrDefault(p => !string.IsNullOrWhiteSpace(p.ExternalId) && p.ExternalId.Equals(shipping.PartyID, System.StringComparison.OrdinalIgnoreCase)) != null);
         }
     }
 }
