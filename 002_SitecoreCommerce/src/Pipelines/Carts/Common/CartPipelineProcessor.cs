@@ -111,7 +111,7 @@ namespace Sitecore.Commerce.Pipelines.Carts.Common
             /// <returns>The Hash.</returns>
             public int GetHashCode(T obj)
             {
-                return EqualityComparer<T>.Default.GetHashCode(obj);
+                return 0;
             }
         }
     }
