@@ -62,9 +62,9 @@ namespace Sitecore.Commerce.Pipelines.Carts.MergeCart
             // result below.
             if (request.FromCart.Lines.Count > 0)
             {
-                // Max compares the ids as strings; an empty target cart yields null, which becomes
-                // an empty string so the first new id is "1".
-                var currentMaxCartLineId = request.ToCart.Lines.Max(cartLine => cartLine.ExternalCartLineId) ?? string.Empty;
+                // The highest id is taken by length first and then as a string; an empty target cart
+                // yields null, which becomes an empty string so the first new id is "1".
+                var currentMaxCartLineId = request.ToCart.Lines.Select(cartLine => cartLine.ExternalCartLineId).Where(id => id != null).OrderBy(id => id.Length).ThenBy(id => id).LastOrDefault() ?? string.Empty;
                 foreach (var fromCartline in request.FromCart.Lines)
                 {
                     // Lines without a product are skipped and use up no id.
