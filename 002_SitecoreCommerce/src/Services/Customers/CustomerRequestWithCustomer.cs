@@ -40,7 +40,7 @@ namespace Sitecore.Commerce.Services.Customers
 
       set
       {
-        Assert.IsNotNull(value, value.GetType());
+        Assert.IsNotNull(value, typeof(CommerceCustomer));
         this.commerceCustomer = value;
       }
     }
