@@ -32,7 +32,7 @@ namespace Sitecore.Commerce.Services.Customers
       get { return this.externalUserIDs; }
       set
       {
-        Assert.IsNotNull(this.externalUserIDs, typeof(IEnumerable<string>));
+        Assert.IsNotNull(value, typeof(IEnumerable<string>));
         this.externalUserIDs = value;
       }
     }
