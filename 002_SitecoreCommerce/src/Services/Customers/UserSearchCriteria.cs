@@ -35,7 +35,7 @@ namespace Sitecore.Commerce.Services.Customers
       get { return this.externalCustomerIDs; }
       set
       {
-        Assert.IsNotNull(this.externalCustomerIDs, typeof(IEnumerable<string>));
+        Assert.IsNotNull(value, typeof(IEnumerable<string>));
         this.externalCustomerIDs = value;
       }
     }
