@@ -1,7 +1,7 @@
 /*
  * Gives pre-order and back-order queries a shared request shape: a shop, a non-null product
- * sequence, and a visitor and a location that both start null. ShopName here is an ordinary
- * auto-property rather than a wrapper over the base accessors.
+ * sequence, and a visitor and a location that both start null. Setting ShopName here also
+ * sets the shop name on the base request.
  */
 namespace Sitecore.Commerce.Services.Inventory
 {
@@ -28,8 +28,7 @@ namespace Sitecore.Commerce.Services.Inventory
             Assert.IsNotNull(products, nameof(products));
 
             // The name is stored in this property and also passed to SetShopName, so the shop
-            // reaches the base request too; assigning ShopName later changes only this property,
-            // not the base.
+            // reaches the base request too; assigning ShopName later updates the base as well.
             this.ShopName = shopName;
             this.SetShopName(shopName);
             this.Products = products;
@@ -40,7 +39,22 @@ namespace Sitecore.Commerce.Services.Inventory
         /// <summary>Gets or sets the name of a physical or a virtual store.</summary>
         /// <value>The name of the shop.</value>
         [Obsolete("Use the base request Shop.Name method instead.")]
-        public string ShopName { get; set; }
+        public string ShopName
+        {
+            get
+            {
+                return this.shopName;
+            }
+
+            set
+            {
+                this.shopName = value;
+                this.SetShopName(value);
+            }
+        }
+
+        /// <summary>The stored shop name.</summary>
+        private string shopName;
 
         /// <summary>Gets or sets the product identifiers.</summary>
         /// <value>The product identifiers.</value>
