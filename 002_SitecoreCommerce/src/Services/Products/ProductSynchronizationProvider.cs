@@ -24,22 +24,31 @@ namespace Sitecore.Commerce.Services.Products
     /// </summary>
     public virtual ServiceProviderResult SynchronizeProducts(SynchronizationRequest request)
     {
-      // Turns indexing off through the global setting before any scope opens.
+      // Turns indexing off through the global setting before any scope opens, and restores the
+      // previous value once the scopes have closed, even on an exception.
+      var indexingEnabled = Settings.Indexing.Enabled;
       Settings.Indexing.Enabled = false;
       ServiceProviderResult result;
-      // SecurityDisabler lifts access checks, EventDisabler stops item events being raised and
-      // BulkUpdateContext marks the writes as a bulk update, each only for its own block.
-      using (new SecurityDisabler())
+      try
       {
-        using (new EventDisabler())
+        // SecurityDisabler lifts access checks, EventDisabler stops item events being raised and
+        // BulkUpdateContext marks the writes as a bulk update, each only for its own block.
+        using (new SecurityDisabler())
         {
-          using (new BulkUpdateContext())
+          using (new EventDisabler())
           {
-            // this.RunPipeline resolves to the override below, so the language switch runs inside
-            // all three scopes.
-            result = this.RunPipeline<SynchronizationRequest, ServiceProviderResult>("commerce.synchronizeProducts.synchronizeProducts", request);
+            using (new BulkUpdateContext())
+            {
+              // this.RunPipeline resolves to the override below, so the language switch runs inside
+              // all three scopes.
+              result = this.RunPipeline<SynchronizationRequest, ServiceProviderResult>("commerce.synchronizeProducts.synchronizeProducts", request);
+            }
           }
         }
+      }
+      finally
+      {
+        Settings.Indexing.Enabled = indexingEnabled;
       }
 
       // Runs after the scopes close. Item events were suppressed during the run, so clearing every
