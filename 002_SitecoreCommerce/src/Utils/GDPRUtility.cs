@@ -129,7 +129,7 @@ namespace Sitecore.Commerce.Utils
         }
       }
 
-      return this._stringList.AddValue(value);
+      return this._stringList != null ? this._stringList.AddValue(value) : Guid.Empty;
     }
 
     /// <summary>
@@ -160,7 +160,7 @@ namespace Sitecore.Commerce.Utils
         }
       }
 
-      return this._partyList.AddParty(party);
+      return this._partyList != null ? this._partyList.AddParty(party) : Guid.Empty;
     }
 
     /// <summary>
@@ -188,7 +188,7 @@ namespace Sitecore.Commerce.Utils
         }
       }
 
-      return this._commerceUserList.AddUser(user);
+      return this._commerceUserList != null ? this._commerceUserList.AddUser(user) : Guid.Empty;
     }
 
     /// <summary>
@@ -216,7 +216,7 @@ namespace Sitecore.Commerce.Utils
         }
       }
 
-      return this._customerPaymentInfoPartyList.AddPayment(payment);
+      return this._customerPaymentInfoPartyList != null ? this._customerPaymentInfoPartyList.AddPayment(payment) : Guid.Empty;
     }
 
     /// <summary>
