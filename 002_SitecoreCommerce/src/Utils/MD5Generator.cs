@@ -36,8 +36,11 @@ namespace Sitecore.Commerce.Utils
 
       // The MD5 hash is exactly 16 bytes, the size a Guid constructor needs. For prefix "P" and
       // value "1" the hashed text is "P1".
-      var guid = new Guid(MD5.Create().ComputeHash(Encoding.Default.GetBytes(prefix + value)));
-      return new ID(guid);
+      using (var md5 = MD5.Create())
+      {
+        var guid = new Guid(md5.ComputeHash(Encoding.Default.GetBytes(prefix + value)));
+        return new ID(guid);
+      }
     }
 
     /// <summary>
@@ -52,10 +55,12 @@ namespace Sitecore.Commerce.Utils
     public string ComputeHash(string value)
     {
       var textBytes = Encoding.Default.GetBytes(value);
-      var cryptHandler = MD5.Create();
-      var hash = cryptHandler.ComputeHash(textBytes);
-      // Sixteen hash bytes encode to a 24-character Base64 string that ends in "==".
-      return Convert.ToBase64String(hash);
+      using (var cryptHandler = MD5.Create())
+      {
+        var hash = cryptHandler.ComputeHash(textBytes);
+        // Sixteen hash bytes encode to a 24-character Base64 string that ends in "==".
+        return Convert.ToBase64String(hash);
+      }
     }
   }
 }
