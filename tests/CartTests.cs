@@ -175,6 +175,7 @@ namespace Commerce.Tests
 
       var refused = provider.AddPaymentInfo(new AddPaymentInfoRequest(cart, new[] { new PaymentInfo { PartyID = "missing" } }));
       Assert.Single(refused.SystemMessages);
+      Assert.False(refused.Success);
       Assert.Empty(refused.Cart.Payment);
 
       var added = provider.AddPaymentInfo(new AddPaymentInfoRequest(cart, new[] { new PaymentInfo { PartyID = cart.Parties[0].ExternalId, PaymentMethodID = "card" } }));
@@ -191,7 +192,9 @@ namespace Commerce.Tests
       var provider = Provider();
       var cart = provider.AddParties(new AddPartiesRequest(NewCart(provider, "ann"), new[] { new Party { FirstName = "Ann" } })).Cart;
 
-      Assert.Empty(provider.AddShippingInfo(new AddShippingInfoRequest(cart, new[] { new ShippingInfo { PartyID = "missing" } })).Cart.Shipping);
+      var refused = provider.AddShippingInfo(new AddShippingInfoRequest(cart, new[] { new ShippingInfo { PartyID = "missing" } }));
+      Assert.False(refused.Success);
+      Assert.Empty(refused.Cart.Shipping);
 
       var added = provider.AddShippingInfo(new AddShippingInfoRequest(cart, new[] { new ShippingInfo { PartyID = cart.Parties[0].ExternalId, ShippingMethodID = "post" } }));
       Assert.Equal("post", provider.LoadCart(new LoadCartRequest("storefront", cart.ExternalId, "ann")).Cart.Shipping.Single().ShippingMethodID);
@@ -232,6 +235,10 @@ namespace Commerce.Tests
       var saved = provider.LoadCart(new LoadCartRequest("storefront", merged.ExternalId, "ann")).Cart;
       Assert.Equal(new[] { "p1", "p2", "p3" }, saved.Lines.Select(l => l.Product.ProductId));
       Assert.Equal(new[] { "0", "1", "2" }, saved.Lines.Select(l => l.ExternalCartLineId));
+
+      var full = provider.AddCartLines(new AddCartLinesRequest(NewCart(provider, "bob"), Enumerable.Range(0, 11).Select(i => Line("p" + i, 1)).ToList())).Cart;
+      var one = provider.AddCartLines(new AddCartLinesRequest(NewCart(provider, "carl"), new[] { Line("p11", 1) })).Cart;
+      Assert.Equal("11", provider.MergeCart(new MergeCartRequest(one, full)).Cart.Lines.Last().ExternalCartLineId);
     }
 
     [Fact]

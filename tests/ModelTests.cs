@@ -16,6 +16,7 @@ namespace Commerce.Tests
       var entityParty = new Sitecore.Commerce.Entities.Party { FirstName = "Ann", LastName = "Lee", Email = "ann@example.org", City = "Oslo", PhoneNumber = "123" };
       var list = new GDPRPartyList();
       var key = list.AddParty(entityParty);
+      Assert.NotEqual(key, list.AddParty(new Sitecore.Commerce.Entities.Party { FirstName = "Ann", LastName = "Lee", Email = "ann@example.org", City = "Oslo", PhoneNumber = "123", Company = "Acme" }));
       var party = new Party { PartyId = "p1", FirstName = "Ann", LastName = "Lee", Email = "ann@example.org", City = "Oslo", PhoneNumber = "123", Facet = key, IsPrimary = true };
 
       party.ClearSensitiveValues();

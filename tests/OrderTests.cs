@@ -42,6 +42,7 @@ namespace Commerce.Tests
       Assert.Equal(48, events[0].Value);
       Assert.Equal(order.ExternalId, events[0].CustomValues["ExternalId"]);
       Assert.Equal(48.5m, events[1].CustomValues["GiftCardAmount"]);
+      Assert.Equal(order.OrderID, events[1].CustomValues["OrderId"]);
 
       var outcome = ((PageContext)Tracker.Current.CurrentPage).Outcomes.Single();
       Assert.Equal(new System.Guid("{9016E456-95CB-42E9-AD58-997D6D77AE83}"), outcome.OutcomeDefinition.Id);
@@ -63,13 +64,18 @@ namespace Commerce.Tests
       var create = new CreateUserRequest(name, "secret", "milo@example.org", "storefront");
       create.Properties["UserId"] = "ext-" + name;
       customers.CreateUser(create);
-      var cart = new Cart { ExternalId = "c3", ShopName = "storefront", UserId = "ext-" + name, Total = new Total { Amount = 5m } };
+      var buyer = new CreateUserRequest("buyer" + name, "secret", "buyer@example.org", "storefront");
+      buyer.Properties["UserId"] = "ext-buyer" + name;
+      customers.CreateUser(buyer);
+      var cart = new Cart { ExternalId = "c3", ShopName = "storefront", UserId = "ext-" + name, CustomerId = "ext-buyer" + name, Total = new Total { Amount = 5m } };
       cart.Lines.Add(new CartLine { ExternalCartLineId = "0", Product = new CartProduct { ProductId = "p1" }, Quantity = 2 });
       cart.Parties.Add(new Sitecore.Commerce.Entities.Party { FirstName = "Milo", City = "Oslo" });
 
       var order = provider.SubmitVisitorOrder(new SubmitVisitorOrderRequest(cart)).Order;
 
-      Assert.Equal("CommerceUsers\\" + name, Host.PageEvents().Single(e => e.Name == "Visitor Order Created").CustomValues["UserName"]);
+      var goal = Host.PageEvents().Single(e => e.Name == "Visitor Order Created");
+      Assert.Equal("CommerceUsers\\" + name, goal.CustomValues["UserName"]);
+      Assert.Equal("CommerceUsers\\buyer" + name, goal.CustomValues["Name"]);
       Assert.Equal("Oslo", order.Parties.Single().City);
       Assert.Equal("Milo", provider.GetVisitorOrder(new GetVisitorOrderRequest(order.OrderID, name, "storefront")).Order.Parties.Single().FirstName);
       Assert.False(customers.GetUser(new GetUserRequest { ExternalId = "ext-none" }).Success);
