@@ -155,16 +155,16 @@ namespace Sitecore.Commerce.AnalyticsData
         {
             // The dynamic input is turned into text and parsed as JSON into a dictionary, and each
             // entry is then parsed again from its own text.
-            var descurstomValues = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(customValues.ToString());
+            var deserializedCustomValues = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(customValues.ToString());
 
-            this.ShopName = descurstomValues["ShopName"].ToString();
-            this.Cart = Newtonsoft.Json.JsonConvert.DeserializeObject<Cart>(descurstomValues["Cart"].ToString());
+            this.ShopName = deserializedCustomValues["ShopName"].ToString();
+            this.Cart = Newtonsoft.Json.JsonConvert.DeserializeObject<Cart>(deserializedCustomValues["Cart"].ToString());
 
             this.CartLines = new List<CartLineAnalyticsData>();
             // The line list is read from the _v member of the CartLines entry, and each line is
             // rebuilt by the line type's own DeserializeFromBson; unlike Deserialize, no base
             // values are restored here.
-            var customValue = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Dictionary<string, dynamic>>>(descurstomValues["CartLines"]._v.ToString());
+            var customValue = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Dictionary<string, dynamic>>>(deserializedCustomValues["CartLines"]._v.ToString());
             foreach (var cartline in customValue)
             {
                 CartLineAnalyticsData data = AnalyticsDataInitializerFactory.Create<CartLineAnalyticsData>();
