@@ -132,14 +132,14 @@ namespace Sitecore.Commerce.Pipelines.Orders
             var getPreorderableInformationRequest = new GetPreOrderableInformationRequest(shopName, products);
             var preorderabilityInformation = this.inventoryServiceProvider.GetPreOrderableInformation(getPreorderableInformationRequest);
 
-            var orderabileInformation = preorderabilityInformation.OrderableInformation;
+            var orderableInformation = preorderabilityInformation.OrderableInformation;
 
             foreach (var product in lineItems)
             {
                 // Matches pre-order information by product id. SingleOrDefault expects at most one
                 // entry per id and throws if two entries share one. When there is no entry, the
                 // line falls through to its own stock data.
-                var itemInformation = orderabileInformation.SingleOrDefault(oi => oi.Product.ProductId == product.ProductId);
+                var itemInformation = orderableInformation.SingleOrDefault(oi => oi.Product.ProductId == product.ProductId);
                 if (itemInformation != null)
                 {
                   // PreOrderable is true only when the reported status is named exactly
