@@ -189,6 +189,7 @@ namespace Commerce.Tests
       Assert.Equal(string.Empty, ((CommerceCustomer)events[3].CustomValues["Customer"]).Name);
 
       Assert.Equal("storefront", ((Sitecore.Commerce.CustomModels.PageEvents.UserAccountDisabledPageEvent)Host.ConvertToXConnect(events[1])).ShopName);
+      Assert.Equal("storefront|outlet", ((Sitecore.Commerce.CustomModels.PageEvents.CustomerAccountDeletedPageEvent)Host.ConvertToXConnect(events[3])).ShopName);
     }
   }
 }
